@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class DiamondDeactiveScript : MonoBehaviour {
+
+	void  OnBecameInvisible ()
+	{
+
+		gameObject.active=false;
+	}
+}
