@@ -1,0 +1,6 @@
+public enum AntAnimState
+{
+	Run,
+	Happy,
+	Death
+}

@@ -1,0 +1,8 @@
+public enum PlayerAnimState
+{
+	None,
+	Run,
+	Jump,
+	Hit,
+	Fall
+}

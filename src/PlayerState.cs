@@ -1,0 +1,9 @@
+public enum PlayerState
+{
+	Ordinary,
+	Magnet,
+	Shield,
+	Distance,
+	Rocket,
+	CoinDubler
+}

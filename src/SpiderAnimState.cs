@@ -1,0 +1,6 @@
+public enum SpiderAnimState
+{
+	none,
+	Idle,
+	Death
+}
