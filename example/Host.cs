@@ -44,7 +44,8 @@ namespace Example
                     Click(words[1], words[2]);
                     break;
                 case "alert":
-                    if (!EtceteraAndroid.AnswerAlert(string.Join(" ", words.Skip(1)))) Engine.Print("no open alert has that button");
+                    var button = string.Join(" ", words.Skip(1));
+                    Engine.Later(() => { if (!EtceteraAndroid.AnswerAlert(button)) Engine.Print("no open alert has that button"); });
                     Engine.Step(1);
                     break;
                 case "network":
@@ -66,12 +67,15 @@ namespace Example
             return !Engine.QuitRequested;
         }
 
-        /// <summary>What an NGUI button does: sends its message to the active object, then a frame runs.</summary>
+        /// <summary>What an NGUI button does: in the next frame, once the Starts have run, it sends its message to the active object.</summary>
         static void Click(string objectName, string method)
         {
-            var target = GameObject.Find(objectName);
-            if (target == null) Engine.Print("no active object " + objectName);
-            else target.SendMessage(method, SendMessageOptions.RequireReceiver);
+            Engine.Later(() =>
+            {
+                var target = GameObject.Find(objectName);
+                if (target == null) Engine.Print("no active object " + objectName);
+                else target.SendMessage(method, SendMessageOptions.RequireReceiver);
+            });
             Engine.Step(1);
         }
 

@@ -1006,7 +1006,8 @@ public class NinjaJumpScript : MonoBehaviour
 		}
 	public void PlayPlayerDeathAnim()
 	{
-		Handheld.Vibrate();
+		if(!PlayerPrefs.GetString("vibrate").Equals("off"))
+			Handheld.Vibrate();
 		gameObject.rigidbody.isKinematic = false;
 		gameObject.rigidbody.useGravity = true;
 		moveMentDefinedScript.speedupward = 0;
