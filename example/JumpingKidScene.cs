@@ -47,7 +47,7 @@ namespace Example
             camera.AddComponent<CameraScript>();
             music = camera.AddComponent<AudioSource>();
             music.isPlaying = true;
-            Go("SwitchUp", camera, 0, 13);
+            Go("SwitchUp", camera, 0, 24);
             Go("SwitchCenter", camera, 0, 0);
             Go("SwitchUpCoin", camera, 0, 12);
             Go("SwitchPowerUp", camera, 0, 11);
@@ -353,7 +353,10 @@ namespace Example
             ninja.ObstacleHitPuff = Effect("ObstacleHitPuff").gameObject;
             ninja.spiderHitPuff = Effect("SpiderHitPuff").gameObject;
             ninja.playerMotionBlur = Effect("MotionBlur", false).gameObject;
-            ninja.candyGrabAnimGO = new[] { Effect("CandyGrab").gameObject, Effect("CandyGrab").gameObject, Effect("CandyGrab").gameObject };
+            // The kid picks a free grab effect by chance and waits for one: enough of them for a
+            // magnet's whole pattern of candies at once.
+            ninja.candyGrabAnimGO = new GameObject[10];
+            for (int i = 0; i < 10; i++) ninja.candyGrabAnimGO[i] = Effect("CandyGrab").gameObject;
             ninja.jumpPuffGO = Seen(Go("JumpPuff"));
             ninja.burnPfx = Go("BurnPfx").AddComponent<ParticleEmitter>();
             ninja.stacyHitParticleEffect = stacyHit;

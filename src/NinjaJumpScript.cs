@@ -742,7 +742,7 @@ public class NinjaJumpScript : MonoBehaviour
 	public void Animationplay()
 	{
 		
-		if(playerAnimState == PlayerAnimState.None)
+		if(playerAnimState == PlayerAnimState.None || playerAnimState == PlayerAnimState.Run)
 		{
 			playerMotionBlur.active = false;
 			_kid.animation.CrossFade("RunRefine",0.08f);

@@ -14,7 +14,8 @@ namespace Tests
     {
         public readonly List<string> Lines = new List<string>();
 
-        public Session(bool toMainMenu = true)
+        /// <summary>A new program; prepare runs on its settings before the splash hands over to the game.</summary>
+        public Session(bool toMainMenu = true, Action prepare = null)
         {
             // The game's own statics live as long as the process; a new program starts with them fresh.
             ScoreManagerScript.startScore = false;
@@ -24,6 +25,7 @@ namespace Tests
             ScorePopupItem.ResetDelay();
             Engine.Output = Lines.Add;
             Host.Start();
+            if (prepare != null) prepare();
             if (toMainMenu) Run("wait 4.2");
         }
 
@@ -44,7 +46,7 @@ namespace Tests
         public static GameObject Find(string path)
         {
             var names = path.Split('/');
-            var go = Engine.SceneObjects(false).First(g => g.name == names[0] && g.transform.parent == null);
+            var go = Engine.SceneObjects(false).First(g => g.name == names[0]);
             foreach (var name in names.Skip(1)) go = go.transform.Find(name).gameObject;
             return go;
         }

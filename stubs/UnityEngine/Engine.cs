@@ -1,6 +1,7 @@
 // Stand-in for the game engine's player loop, the host's side of it: scenes registered by the host
 // and built in code, the frame step (Starts, Updates, coroutines, invokes, LateUpdates, physics and
-// visibility messages, end of frame), input pressed for the next frame, and a reset for tests.
+// visibility messages, end of frame; a script that wakes mid-frame starts before the next of these
+// phases), input pressed for the next frame, and a reset for tests.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -228,7 +229,9 @@ namespace UnityEngine
             }
             RunMessage("Update");
             RunRoutines();
+            RunStarts();
             RunInvokes();
+            RunStarts();
             RunMessage("LateUpdate");
             RunPhysics();
             RunVisibility();
@@ -381,9 +384,9 @@ namespace UnityEngine
             SendAll(pair[1].owner, message, pair[0]);
         }
 
-        static void SendAll(GameObject go, string message, object value)
+        static void SendAll(GameObject go, string message, object value, bool evenInactive = false)
         {
-            if (!Running(go)) return;
+            if (go.destroyed || !go.InScene || (!evenInactive && !go.activeInHierarchy)) return;
             foreach (var c in go.components.ToArray())
             {
                 var mb = c as MonoBehaviour;
@@ -401,7 +404,8 @@ namespace UnityEngine
                 bool seen = !r.destroyed && r.enabled && Running(r.owner) && cam != null && cam.Sees(r.transform.position);
                 if (seen == r.visible) continue;
                 r.visible = seen;
-                SendAll(r.owner, seen ? "OnBecameVisible" : "OnBecameInvisible", null);
+                // A renderer switched off or deactivated while seen still hears that it is no longer seen.
+                SendAll(r.owner, seen ? "OnBecameVisible" : "OnBecameInvisible", null, !seen);
             }
         }
 
