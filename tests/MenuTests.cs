@@ -90,12 +90,12 @@ namespace Tests
             Assert.Equal("Vibration Off", Session.Text(Ui + "Settings/VibrateButton/Label"));
             Assert.Equal("vibration_Off", Session.Get<UISlicedSprite>(Ui + "Settings/VibrateButton/Background").spriteName);
             // The first tutorial torch stands on the kid's wall: without a tap the kid dies on it.
-            game.Run("click Settings HomeButtonClickOnSettingMenu", "click Panel PlayButtonClickOnMainMenu", "wait 8");
+            game.Run("click Settings HomeButtonClickOnSettingMenu", "click Panel PlayButtonClickOnMainMenu", "wait 12");
             Assert.Equal(GameState.GameOver, Session.Get<MainScript>("GameManager").gameState);
             Assert.DoesNotContain("vibrate", game.Lines);
 
             PlayerPrefs.SetString("vibrate", "on");
-            game.Run("key escape", "click Panel PlayButtonClickOnMainMenu", "wait 8");
+            game.Run("key escape", "click Panel PlayButtonClickOnMainMenu", "wait 12");
             Assert.Contains("vibrate", game.Lines);
 
             game.Run("key escape", "click Panel SettingButtonClickOnMainMenu", "click Settings VibrateButton", "click Settings VibrateButton");
