@@ -20,7 +20,12 @@ namespace Tests
         /// <summary>A run after the tutorial, the kid on the left wall.</summary>
         static Session Play(Action prepare = null)
         {
-            var game = new Session(true, () => { PlayerPrefs.SetInt("TutorailCompleted", 1); if (prepare != null) prepare(); });
+            var game = new Session(true, () =>
+            {
+                PlayerPrefs.SetInt("TutorailCompleted", 1);
+                PlayerPrefs.SetInt("EnableSpacialPower", 1);
+                if (prepare != null) prepare();
+            });
             return game.Run("click Panel PlayButtonClickOnMainMenu", "wait 1");
         }
 
@@ -122,6 +127,342 @@ namespace Tests
             Assert.Equal(0f, Score.ScoreOrignal);
             game.Run("wait 0.7");
             Assert.True(ScoreManagerScript.startScore);
+        }
+    
+
+        [Fact]
+        public void ObstacleSetsChangeWithTheScoreAndOldSetsAreTornDown()
+        {
+            var game = Play();
+            var spawn = Session.Get<ObstacleSpawnNew>("GameManager");
+            var pool = Session.Get<SelectObstacleFromPool>("GameManager");
+            Func<int> clones = () => Engine.SceneObjects(false).Count(g => g.transform.parent == null && g.name.EndsWith("(Clone)") && !g.name.StartsWith("Score"));
+            Assert.Equal(10, clones());
+            Assert.Equal(2f, spawn.GetObstaclePlaceTime);
+            Score.score = 1600;
+            game.Run("wait 2.6");
+            Assert.Equal(1.7f, spawn.GetObstaclePlaceTime, 3);
+            Assert.Equal(25, clones());
+            Score.score = 1750;
+            game.Run("frames 2");
+            Assert.Equal(15, clones());
+            Score.score = 2600;
+            game.Run("wait 2.6");
+            Assert.Equal(1.4f, spawn.GetObstaclePlaceTime, 3);
+            Score.score = 2750;
+            game.Run("frames 2");
+            Assert.Equal(17, clones());
+            Score.score = 3600;
+            game.Run("wait 2.6");
+            Assert.Equal(1.2f, spawn.GetObstaclePlaceTime, 3);
+            Assert.Equal(1, PlayerPrefs.GetInt("StopPoolGO"));
+            Score.score = 3750;
+            game.Run("frames 2");
+            Assert.Equal(16, clones());
+        }
+
+        [Fact]
+        public void ObstaclesAppearAboveOnEitherWallMirroredOnTheRight()
+        {
+            var game = Play();
+            Physics.IgnoreLayerCollision(8, 9, true);
+            var seen = new System.Collections.Generic.HashSet<float>();
+            for (int i = 0; i < 60 * 20; i++)
+            {
+                game.Run("frames 1");
+                foreach (var o in Engine.ActiveObjects().Where(g => g.transform.parent == null && g.name.EndsWith("(Clone)") && g.GetComponentInChildren<Collider>() != null))
+                {
+                    float x = o.transform.position.x;
+                    if (Math.Abs(x) > 2.9f && o.transform.position.y > Kid.transform.position.y + 10) { seen.Add(Math.Sign(x)); Assert.Equal(x > 0, o.transform.localScale.x < 0); }
+                }
+            }
+            Assert.Equal(2, seen.Count);
+        }
+
+        [Fact]
+        public void WhatFallsBelowTheCameraIsPutBackAndPassesAreCounted()
+        {
+            var game = Play();
+            Session.Get<SelectObstacleFromPool>("GameManager").AiSec();
+            var snake = Place("KakaParent(Clone)", 3, -20);
+            snake.transform.localScale = new Vector3(-1, 1, 1);
+            var stone = Place("StoneObstacle(Clone)", -3, -20);
+            var ants = Place("AntPatrnThree(Clone)", 3, -30);
+            ants.transform.Find("EnemyAnt1").localPosition = new Vector3(0, 9, 0);
+            game.Run("frames 2");
+            Assert.False(snake.activeSelf);
+            Assert.Equal(Vector3.zero, snake.transform.position);
+            Assert.Equal(1f, snake.transform.localScale.x);
+            Assert.Equal(1, Ninja.SnakeCount);
+            Assert.Equal(1, Ninja.BranchCount);
+            Assert.False(stone.activeSelf);
+            Assert.False(ants.activeSelf);
+            Assert.Equal(new Vector3(0, 1, 0), ants.transform.Find("EnemyAnt1").localPosition);
+        }
+
+        [Fact]
+        public void TouchingAnObstacleAfterTheTutorialPausesForSaveMe()
+        {
+            var game = Play();
+            Place("FireTourchObstacle(Clone)", -3, 1.2f);
+            game.Run("frames 3");
+            Assert.Equal(GameState.GamePause, Main.gameState);
+            Assert.False(Shown("SaveMe"));
+            game.Run("wait 1");
+            Assert.True(Shown("SaveMe"));
+            Assert.Equal("5", Session.Text(Ui + "SaveMe/TotalKeys"));
+            Assert.Equal("1", Session.Text(Ui + "SaveMe/ButtonFaceKeys"));
+        }
+
+        [Theory]
+        [InlineData("SpiderObstacle(Clone)", 2.6f)]
+        [InlineData("StacyObstacle(Clone)", 1.2f)]
+        [InlineData("CrabObstacle(Clone)", 1.2f)]
+        [InlineData("AntPatrnTwo(Clone)", 1.2f)]
+        public void AJumpOntoAnEnemyKillsItForFiftyAndAPopup(string enemy, float above)
+        {
+            var game = Play();
+            Session.Get<SelectObstacleFromPool>("GameManager").AiSec();
+            var piece = Place(enemy, 3, above);
+            float score = Score.ScoreOrignal;
+            int candies = Score.coins;
+            int kills = Ninja.SpiderCount + Ninja.KillStacyCount + Ninja.KillCrabCount + Ninja.KillAntCount;
+            game.Run("tap", "wait 0.3");
+            Assert.Equal(GameState.GameRunning, Main.gameState);
+            Assert.Equal(candies + 50, Score.coins);
+            Assert.InRange(Score.ScoreOrignal - score, 50, 60);
+            Assert.Contains(Engine.ActiveObjects(), g => g.name == "ScorePopup(Clone)" && g.GetComponent<UILabel>().text == "+50");
+            if (enemy != "CrabObstacle(Clone)") Assert.Equal(kills + 1, Ninja.SpiderCount + Ninja.KillStacyCount + Ninja.KillCrabCount + Ninja.KillAntCount);
+            if (enemy == "SpiderObstacle(Clone)")
+            {
+                Assert.False(piece.transform.Find("SpiderThread/Spider/PlayerKill").gameObject.activeSelf);
+                Assert.True(piece.GetComponent<Animation>().IsPlaying("SpiderDeath"));
+                Assert.Equal("Kill 3 Spiders. [b1d968]2 Left[-]", Session.Text(Ui + "Pause/ThirdSubMission/Mission"));
+            }
+            if (enemy == "CrabObstacle(Clone)") Assert.False(piece.activeSelf);
+            if (enemy == "AntPatrnTwo(Clone)")
+            {
+                Assert.Equal(0f, piece.GetComponentInChildren<EnemyMovementScript>().Speed);
+                game.Run("frames 1");
+                Assert.Equal("AntHit0", piece.GetComponentInChildren<AntanimationScript>().renderer.material.mainTexture.name);
+            }
+            game.Run("wait 1.5");
+            Assert.DoesNotContain(Engine.ActiveObjects(), g => g.name == "ScorePopup(Clone)");
+        }
+
+        [Fact]
+        public void AntsWalkDownWithTheRunFramesAndKillAKidRunningIntoThem()
+        {
+            var game = Play();
+            Session.Get<SelectObstacleFromPool>("GameManager").AiSec();
+            var ants = Place("AntPatrnTwo(Clone)", -3, 3);
+            float y = ants.transform.Find("EnemyAnt1").position.y;
+            game.Run("frames 6");
+            Assert.True(ants.transform.Find("EnemyAnt1").position.y < y);
+            Assert.StartsWith("AntRun", ants.GetComponentInChildren<AntanimationScript>().renderer.material.mainTexture.name);
+            game.Run("wait 0.5");
+            Assert.Equal(GameState.GamePause, Main.gameState);
+            Assert.False(ants.transform.Find("EnemyAnt1/Ant/BackCollider").gameObject.activeSelf);
+        }
+
+        [Fact]
+        public void AShooterFiresABulletWhenItComesIntoView()
+        {
+            var game = Play();
+            Session.Get<SelectObstacleFromPool>("GameManager").AiSec();
+            Place("ShooterObstacle(Clone)", -3, 12);
+            game.Run("frames 2");
+            var bullet = Engine.ActiveObjects().Single(g => g.name == "Bullet");
+            Assert.Equal(1, bullet.GetComponent<BulletFireScript>().bulletDir);
+            float x = bullet.transform.position.x;
+            game.Run("frames 10");
+            Assert.True(bullet.transform.position.x > x + 2);
+            game.Run("wait 1");
+            Assert.False(bullet.activeSelf);
+        }
+    
+        static System.Collections.Generic.List<GameObject> Pool()
+        {
+            var pool = Session.Find("PowerUpPool").transform;
+            return Enumerable.Range(0, pool.childCount).Select(i => pool.GetChild(i).gameObject).ToList();
+        }
+
+        /// <summary>A power-up of that kind as the generator places it, then moved onto the kid's way.</summary>
+        static GameObject PowerUp(string name)
+        {
+            var manager = Session.Find("GameManager");
+            for (int i = 0; i < 100; i++)
+            {
+                foreach (var placed in Pool().Where(g => g.activeSelf)) placed.SetActiveRecursively(false);
+                manager.SendMessage("StartPowerGeneration");
+                var power = Pool().FirstOrDefault(g => g.activeSelf && g.name == name);
+                if (power == null) continue;
+                power.transform.position = Kid.transform.position + new Vector3(0, 1, 0);
+                return power;
+            }
+            throw new InvalidOperationException(name + " was never placed");
+        }
+
+        [Fact]
+        public void CandyPatternsComeEveryThreeAndAHalfSecondsAfterTheFirst()
+        {
+            var game = Play();
+            Physics.IgnoreLayerCollision(8, 9, true);
+            var times = new System.Collections.Generic.List<float>();
+            var patterns = Enumerable.Range(0, 4).Select(i => Session.Find("CandyPattern" + i)).ToArray();
+            var was = new bool[4];
+            for (int f = 0; f < 60 * 14; f++)
+            {
+                game.Run("frames 1");
+                for (int i = 0; i < 4; i++)
+                {
+                    if (patterns[i].activeSelf && !was[i]) { times.Add(Time.timeSinceLevelLoad); Assert.Equal(0f, patterns[i].transform.position.x); }
+                    was[i] = patterns[i].activeSelf;
+                }
+            }
+            Assert.True(times.Count >= 3);
+            Assert.Equal(3.5f, times[1] - times[0], 1);
+            Assert.Equal(3.5f, times[2] - times[1], 1);
+        }
+
+        [Fact]
+        public void ACandyTouchedCountsWithTheDoublerAndTheMagnetDrawsNearOnesIn()
+        {
+            var game = Play();
+            var sound = Session.Get<AudioSource>("AudioManager").oneShots;
+            var pattern = Place("CandyPattern0", 0, 0);
+            game.Run("frames 2");
+            Assert.Equal(1, Score.coins);
+            Assert.False(pattern.transform.GetChild(0).gameObject.activeSelf);
+            Assert.True(pattern.transform.GetChild(1).gameObject.activeSelf);
+            Assert.Equal(sound + 1, Session.Get<AudioSource>("AudioManager").oneShots);
+            Assert.Contains(Engine.ActiveObjects(), g => g.name == "CandyGrab");
+
+            pattern.SetActiveRecursively(false);
+            Score.coinMultiplier = 2;
+            Main.SetPowerUp(PlayerState.Magnet);
+            pattern = Place("CandyPattern0", 0, 0);
+            game.Run("frames 3");
+            Assert.Equal(5, Score.coins);
+            Assert.False(pattern.transform.GetChild(1).gameObject.activeSelf);
+            Assert.True(pattern.transform.GetChild(4).gameObject.activeSelf);
+        }
+
+        [Theory]
+        [InlineData("PowerMagnet", PlayerState.Magnet, "MagnetProgressPowerup")]
+        [InlineData("Shield_parent", PlayerState.Shield, "SheildProgressPowerup")]
+        [InlineData("PowerMultiplier", PlayerState.Distance, "2xProgressPowerup")]
+        [InlineData("PowerCoinDubler", PlayerState.CoinDubler, "x2ProgressPowerup")]
+        [InlineData("PowerBoosterParent", PlayerState.Rocket, "RocketProgressPowerup")]
+        public void APowerUpPickedRunsForItsTimeWithItsBarThenResets(string name, PlayerState state, string image)
+        {
+            var game = Play();
+            Session.Get<PowerUpGenerationNew>("GameManager").StopPowerUpGenerationCoroutin();
+            PowerUp(name);
+            game.Run("frames 2");
+            Assert.Equal(state, Main.playerState);
+            Assert.True(Shown("GamePlay/FirstProgressBar"));
+            Assert.Equal(image, Session.Get<UISprite>(Ui + "GamePlay/FirstProgressBar/Image").spriteName);
+            var mover = Session.Get<MoveMentDefined>("MyPlayer");
+            if (state == PlayerState.Magnet) Assert.True(Session.Find("MyPlayer/Kid/MagnetInHand0").activeSelf);
+            if (state == PlayerState.Shield) Assert.True(Session.Find("MyPlayer/Kid/Shield_parent").activeSelf);
+            if (state == PlayerState.CoinDubler) Assert.Equal(2, Score.coinMultiplier);
+            if (state == PlayerState.Rocket) { Assert.Equal(30f, mover.speedupward); Assert.True(Ninja.ActiveRocket); }
+            game.Run("wait 3.5");
+            Assert.InRange(Session.Get<UISlider>(Ui + "GamePlay/FirstProgressBar").sliderValue, 0.4f, 0.65f);
+            game.Run("wait 3.6");
+            Assert.Equal(PlayerState.Ordinary, Main.playerState);
+            Assert.False(Shown("GamePlay/FirstProgressBar"));
+            Assert.False(Session.Find("MyPlayer/Kid/MagnetInHand0").activeSelf);
+            Assert.False(Session.Find("MyPlayer/Kid/Shield_parent").activeSelf);
+            Assert.Equal(1, Score.coinMultiplier);
+            Assert.Equal(8f, mover.speedupward);
+        }
+
+        [Fact]
+        public void APowersTimeFollowsItsLevelAndTwoRunAtOnce()
+        {
+            var game = Play(() => PlayerPrefs.SetInt("MAGNET", 2));
+            Main.SetPowerUp(PlayerState.Magnet);
+            Main.SetPowerUp(PlayerState.CoinDubler);
+            Assert.Equal(PlayerState.CoinDubler, Main.playerState1);
+            Assert.True(Shown("GamePlay/SecondProgressBar"));
+            game.Run("wait 7.2");
+            Assert.Equal(PlayerState.Magnet, Main.playerState);
+            Assert.Equal(PlayerState.Ordinary, Main.playerState1);
+            Assert.False(Shown("GamePlay/SecondProgressBar"));
+            game.Run("wait 6.6");
+            Assert.Equal(PlayerState.Magnet, Main.playerState);
+            game.Run("wait 0.4");
+            Assert.Equal(PlayerState.Ordinary, Main.playerState);
+        }
+
+        [Fact]
+        public void AGiantCandyGivesTwentyCandies()
+        {
+            var game = Play();
+            var power = PowerUp("Giantcandy");
+            game.Run("frames 2");
+            Assert.Equal(20, Score.coins);
+            Assert.False(power.activeSelf);
+            Assert.Equal(PlayerState.Ordinary, Main.playerState);
+        }
+
+        [Fact]
+        public void TheNextPowerUpComesOnTheTimingOfTheOneThatLeftView()
+        {
+            var game = Play();
+            Physics.IgnoreLayerCollision(8, 9, true);
+            var pool = Pool();
+            GameObject first = null;
+            for (int f = 0; f < 60 * 8 && first == null; f++) { game.Run("frames 1"); first = pool.FirstOrDefault(g => g.activeSelf); }
+            Assert.NotNull(first);
+            var look = first.transform.Find("Deactivator").GetComponent<Renderer>();
+            for (int f = 0; f < 60 * 6 && !look.isVisible; f++) game.Run("frames 1");
+            for (int f = 0; f < 60 * 6 && look.isVisible; f++) game.Run("frames 1");
+            float left = Time.time;
+            var waiting = pool.Where(g => !g.activeSelf).ToList();
+            GameObject next = null;
+            for (int f = 0; f < 60 * 12 && next == null; f++) { game.Run("frames 1"); next = waiting.FirstOrDefault(g => g.activeSelf); }
+            Assert.NotNull(next);
+            Assert.InRange(Time.time - left, 6f - 0.1f, 10f + 0.1f);
+        }
+
+        [Fact]
+        public void SpecialPowersSpendOneAndBlockEachOther()
+        {
+            var game = Play();
+            game.Run("click GamePlay MagnetSpecialPowerup");
+            Assert.Equal(3, PlayerPrefs.GetInt("SpecialPowerupCount"));
+            Assert.Equal("3", Session.Text(Ui + "GamePlay/PowerupCount"));
+            Assert.Equal(PlayerState.Magnet, Main.playerState);
+            game.Run("click GamePlay RocketSpecialPowerup");
+            Assert.Equal(2, PlayerPrefs.GetInt("SpecialPowerupCount"));
+            Assert.True(Ninja.ActiveRocket);
+            Assert.Equal(PlayerState.Rocket, Main.playerState1);
+            game.Run("click GamePlay ShieldSpecialPowerup");
+            Assert.Equal(2, PlayerPrefs.GetInt("SpecialPowerupCount"));
+            Assert.Equal("You can't use it\nwith Shield", Session.Text(Ui + "GamePlay/PowerupMessage"));
+            game.Run("wait 2.1");
+            Assert.Equal("", Session.Text(Ui + "GamePlay/PowerupMessage"));
+
+            game = Play(() => { PlayerPrefs.SetInt("ProvideInstailKey", 1); PlayerPrefs.SetInt("SpecialPowerupCount", 1); });
+            game.Run("click GamePlay ShieldSpecialPowerup");
+            Assert.True(Ninja.ActiveShild);
+            Assert.Equal(0, PlayerPrefs.GetInt("SpecialPowerupCount"));
+            game.Run("click GamePlay MagnetSpecialPowerup");
+            Assert.Equal(PlayerState.Shield, Main.playerState);
+            Assert.Equal(PlayerState.Ordinary, Main.playerState1);
+        }
+
+        [Fact]
+        public void RocketIsRefusedUnderTheShield()
+        {
+            var game = Play();
+            game.Run("click GamePlay ShieldSpecialPowerup", "click GamePlay RocketSpecialPowerup");
+            Assert.Equal("You can't use it\nwith Rocket", Session.Text(Ui + "GamePlay/PowerupMessage"));
+            Assert.False(Ninja.ActiveRocket);
+            Assert.Equal(3, PlayerPrefs.GetInt("SpecialPowerupCount"));
         }
     }
 }

@@ -183,6 +183,18 @@ namespace UnityEngine
         {
             if (suspended > 0) return;
             foreach (var g in Tree(go, false).ToList())
+            {
+                // A seen renderer that goes out with its object is no longer seen, before its scripts are disabled.
+                if (!Running(g))
+                {
+                    foreach (var r in g.components.OfType<Renderer>().Where(r => r.visible).ToList())
+                    {
+                        r.visible = false;
+                        SendAll(g, "OnBecameInvisible", null, true);
+                    }
+                    // Its colliders leave their contacts quietly; active again, they enter anew.
+                    foreach (var key in touching.Where(p => p.Value.Any(c => c.owner == g)).Select(p => p.Key).ToList()) touching.Remove(key);
+                }
                 foreach (var c in g.components.ToArray())
                 {
                     var mb = c as MonoBehaviour;
@@ -202,6 +214,7 @@ namespace UnityEngine
                     }
                     if (!Running(g)) mb.StopAllCoroutines();
                 }
+            }
         }
 
         // ---- the frame ----
@@ -353,6 +366,7 @@ namespace UnityEngine
             }
 
             var live = colliders.Where(c => !c.destroyed && c.enabled && Running(c.owner)).ToList();
+            var liveSet = new HashSet<Collider>(live);
             var min = new Vector3[live.Count];
             var max = new Vector3[live.Count];
             for (int i = 0; i < live.Count; i++) live[i].WorldBox(out min[i], out max[i]);
@@ -373,13 +387,15 @@ namespace UnityEngine
             }
             var before = touching;
             touching = now;
-            foreach (var p in before.Where(p => !now.ContainsKey(p.Key)).ToList()) Touch("OnTriggerExit", p.Value);
+            foreach (var p in before.Where(p => !now.ContainsKey(p.Key) && p.Value.All(c => liveSet.Contains(c))).ToList()) Touch("OnTriggerExit", p.Value);
             foreach (var p in now.Where(p => !before.ContainsKey(p.Key)).ToList()) Touch("OnTriggerEnter", p.Value);
             foreach (var p in now.Where(p => before.ContainsKey(p.Key)).ToList()) Touch("OnTriggerStay", p.Value);
         }
 
         static void Touch(string message, Collider[] pair)
         {
+            // A collider that an earlier message of this step switched off touches nothing more.
+            if (message != "OnTriggerExit" && pair.Any(c => c.destroyed || !c.enabled || !Running(c.owner))) return;
             SendAll(pair[0].owner, message, pair[1]);
             SendAll(pair[1].owner, message, pair[0]);
         }
@@ -404,8 +420,7 @@ namespace UnityEngine
                 bool seen = !r.destroyed && r.enabled && Running(r.owner) && cam != null && cam.Sees(r.transform.position);
                 if (seen == r.visible) continue;
                 r.visible = seen;
-                // A renderer switched off or deactivated while seen still hears that it is no longer seen.
-                SendAll(r.owner, seen ? "OnBecameVisible" : "OnBecameInvisible", null, !seen);
+                SendAll(r.owner, seen ? "OnBecameVisible" : "OnBecameInvisible", null);
             }
         }
 

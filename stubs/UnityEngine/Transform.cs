@@ -50,13 +50,17 @@ namespace UnityEngine
         public int childCount { get { return children.Count; } }
         public Transform GetChild(int index) { return children[index]; }
 
-        /// <summary>A direct child by name, active or not.</summary>
+        /// <summary>A child by name, active or not; "a/b" goes down through the child a.</summary>
         public Transform FindChild(string childName) { return Find(childName); }
         public Transform Find(string childName)
         {
-            foreach (var c in children)
-                if (c.gameObject.name == childName) return c;
-            return null;
+            var found = this;
+            foreach (var step in childName.Split('/'))
+            {
+                found = found.children.Find(c => c.gameObject.name == step);
+                if (found == null) return null;
+            }
+            return found;
         }
 
         public Vector3 lossyScale
