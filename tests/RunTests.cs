@@ -464,5 +464,232 @@ namespace Tests
             Assert.False(Ninja.ActiveRocket);
             Assert.Equal(3, PlayerPrefs.GetInt("SpecialPowerupCount"));
         }
+    
+        /// <summary>Today's word set to JUMP with some letters taken; its next letter waits 12 units up.</summary>
+        static Action Word(int taken)
+        {
+            return () =>
+            {
+                PlayerPrefs.SetString("date", DateTime.Now.Date.ToString());
+                PlayerPrefs.SetString("ChalangeString", "JUMP");
+                PlayerPrefs.SetInt("DailyIndexVal", taken);
+                PlayerPrefs.SetInt("InitDailyMission", 1);
+                PlayerPrefs.SetFloat("DailyMissionPosY", 12);
+            };
+        }
+
+        [Fact]
+        public void TheDaysWordIsChosenOnceADay()
+        {
+            var game = new Session();
+            var word = PlayerPrefs.GetString("ChalangeString");
+            Assert.Contains(word, new[] { "JUMP", "CANDY", "JUNGLE", "SPIDER" });
+            Assert.Equal(word.Substring(0, 1), Session.Text("DailyText/DailyTextLabel"));
+            PlayerPrefs.SetInt("DailyIndexVal", 2);
+            Engine.LoadScene("JumpingKid");
+            Assert.Equal(word, PlayerPrefs.GetString("ChalangeString"));
+            Assert.Equal(2, PlayerPrefs.GetInt("DailyIndexVal"));
+            PlayerPrefs.SetString("date", DateTime.Now.Date.AddDays(-1).ToString());
+            PlayerPrefs.SetInt("DailyChallangeComplete", 1);
+            Engine.LoadScene("JumpingKid");
+            Assert.Equal(0, PlayerPrefs.GetInt("DailyIndexVal"));
+            Assert.Equal(0, PlayerPrefs.GetInt("DailyChallangeComplete"));
+        }
+
+        [Fact]
+        public void ALetterTouchedCountsShowsTheProgressAndTheNextLetterWaitsHigher()
+        {
+            var game = Play(Word(1));
+            Assert.Equal("U", Session.Text("DailyText/DailyTextLabel"));
+            Physics.IgnoreLayerCollision(8, 9, true);
+            game.Run("wait 1");
+            Assert.Equal(2, PlayerPrefs.GetInt("DailyIndexVal"));
+            Assert.Equal("JU", Session.Text(Ui + "GamePlay/DailyToken"));
+            Assert.Equal("M", Session.Text("DailyText/DailyTextLabel"));
+            Assert.InRange(Session.Find("DailyText").transform.position.y, 512, 713);
+            Assert.Equal(0, PlayerPrefs.GetInt("DailyChallangeComplete"));
+        }
+
+        [Fact]
+        public void TheLastLetterCompletesTheWordWithFiveHundredCandiesAndTheWeekdaysFlag()
+        {
+            var game = Play(Word(3));
+            Physics.IgnoreLayerCollision(8, 9, true);
+            game.Run("wait 1");
+            Assert.Equal(1, PlayerPrefs.GetInt("DailyChallangeComplete"));
+            Assert.Equal(5500, PlayerPrefs.GetInt("TotalGameCoins"));
+            Assert.Equal(1, PlayerPrefs.GetInt(DateTime.Now.DayOfWeek.ToString()));
+            Assert.Equal((int)DateTime.Now.DayOfWeek, PlayerPrefs.GetInt("dailyReward"));
+            Assert.Equal("JUMP", Session.Text(Ui + "GamePlay/DailyToken"));
+            Engine.LoadScene("JumpingKid");
+            game.Run("frames 1");
+            Assert.False(Session.Find("DailyText").activeSelf);
+        }
+
+        [Fact]
+        public void ADiamondGivesAKey()
+        {
+            var game = Play();
+            var diamond = Session.Find("Diamond");
+            diamond.SetActive(true);
+            diamond.transform.position = Kid.transform.position + new Vector3(3, 1, 0);
+            game.Run("frames 2");
+            Assert.Equal(6, PlayerPrefs.GetInt("KeyReamining"));
+            Assert.False(diamond.activeSelf);
+        }
+
+        [Fact]
+        public void PauseStopsTimeAndShowsTheMissionsAndTheWordUntilResume()
+        {
+            var game = Play(Word(2)).Run("key escape", "frames 1");
+            Assert.True(Shown("Pause"));
+            Assert.Equal(0f, Time.timeScale);
+            Assert.Equal("- 1", Session.Text(Ui + "Pause/MissionNo"));
+            Assert.Equal("[f3da0e]JU[-]MP", Session.Text(Ui + "Pause/DailyChallenge"));
+            Assert.StartsWith("Next Challenge in\nTime : [f3da0e]", Session.Text(Ui + "Pause/NextChallenge"));
+            Assert.StartsWith("Collect 100 Candies", Session.Text(Ui + "Pause/FirstSubMission/Mission"));
+            Assert.Equal("1", Session.Text(Ui + "Pause/FirstSubMission/Number"));
+            Assert.Equal("sound", Session.Get<UISlicedSprite>(Ui + "Pause/SoundButton/Background").spriteName);
+            float y = Kid.transform.position.y;
+            game.Run("wait 1");
+            Assert.Equal(y, Kid.transform.position.y);
+            game.Run("click Pause SoundButton");
+            Assert.Equal("off", PlayerPrefs.GetString("setting_sound"));
+            Assert.False(Session.Get<AudioSource>("Main Camera").isPlaying);
+            game.Run("click Panel ResumeButtonClickOnGamePause", "wait 0.5");
+            Assert.False(Shown("Pause"));
+            Assert.Equal(1f, Time.timeScale);
+            Assert.True(Kid.transform.position.y > y + 3);
+            game.Run("click Panel PauseButtonClickOnGamePlay");
+            Assert.True(Shown("Pause"));
+            Assert.Contains("scene: JumpingKid", game.Since(() => game.Run("click Panel HomeButtonClickOnGamePause")));
+            Assert.Equal(1f, Time.timeScale);
+            Assert.True(Shown("MainMenu"));
+        }
+
+        [Fact]
+        public void RestartReloadsWithoutAnInterstitialAndRunsAtOnce()
+        {
+            var game = Play().Run("key escape");
+            var lines = game.Since(() => game.Run("click Panel RestartButtonClickOnGamePause", "frames 2"));
+            Assert.Contains("scene: JumpingKid", lines);
+            Assert.DoesNotContain(lines, l => l.StartsWith("ad: interstitial"));
+            Assert.Equal(0, PlayerPrefs.GetInt("GameRestart"));
+            Assert.Equal(GameState.GameRunning, Main.gameState);
+            Assert.True(Shown("GamePlay"));
+            Assert.False(Shown("MainMenu"));
+        }
+
+        static Session HitAndWaitForSaveMe(Action prepare = null)
+        {
+            var game = Play(prepare);
+            Place("FireTourchObstacle(Clone)", -3, 1.2f);
+            return game.Run("wait 1.1");
+        }
+
+        [Fact]
+        public void SaveMeDrainsInAboutSixSecondsThenTheRunEnds()
+        {
+            var game = HitAndWaitForSaveMe();
+            Assert.True(Shown("SaveMe"));
+            game.Run("wait 3");
+            Assert.InRange(Session.Get<UISlider>(Ui + "SaveMe/SaveMeProgressbar").sliderValue, 0.4f, 0.6f);
+            game.Run("wait 2.8");
+            Assert.Equal(GameState.GamePause, Main.gameState);
+            game.Run("wait 0.5");
+            Assert.Equal(GameState.GameOver, Main.gameState);
+            Assert.False(Shown("SaveMe"));
+        }
+
+        [Fact]
+        public void SaveSpendsTheCostDoublesItAndTheKidGoesOnBlinking()
+        {
+            var game = HitAndWaitForSaveMe().Run("click Kid SaveMeButtonClickOnSaveMeHUD");
+            Assert.Equal(GameState.GameRunning, Main.gameState);
+            Assert.Equal(4, PlayerPrefs.GetInt("KeyReamining"));
+            Assert.Equal(2, PlayerPrefs.GetInt("ButtonFaceKeys"));
+            Assert.False(Shown("SaveMe"));
+            var mesh = Session.Get<Renderer>("MyPlayer/Kid/OogaModel/Mesh");
+            var looks = Enumerable.Range(0, 4).Select(i => { game.Run("frames 1"); return mesh.material.mainTexture.name; }).ToList();
+            Assert.Contains("Transparent", looks);
+            Assert.Contains("PlayerTexture0", looks);
+            game.Run("wait 2.1");
+            Assert.Equal("PlayerTexture0", mesh.material.mainTexture.name);
+            float y = Kid.transform.position.y;
+            game.Run("wait 0.5");
+            Assert.True(Kid.transform.position.y > y + 3);
+        }
+
+        [Fact]
+        public void TooFewKeysOpenTheDialogWhoseCancelEndsTheRun()
+        {
+            var game = HitAndWaitForSaveMe(() => { PlayerPrefs.SetInt("ProvideInstailKey", 1); PlayerPrefs.SetInt("KeyReamining", 0); });
+            game.Run("click Kid SaveMeButtonClickOnSaveMeHUD");
+            Assert.True(Shown("AfterSaveMeDialog"));
+            Assert.False(Shown("SaveMe"));
+            game.Run("click Kid CancelButtonOnAfterSaveMe");
+            Assert.Equal(GameState.GameOver, Main.gameState);
+            Assert.False(Shown("AfterSaveMeDialog"));
+        }
+
+        [Fact]
+        public void TheKeysPanelsOkAddsTwentyFiveKeysAndReturnsToSaveMe()
+        {
+            var game = HitAndWaitForSaveMe().Run("click Kid SaveMeButtonClickOnSaveMeHUD");
+            Session.Find(Ui + "BuyKeys").SetActive(true);
+            game.Run("click BuyKeys OkButton");
+            Assert.Equal(29, PlayerPrefs.GetInt("KeyReamining"));
+            Assert.False(Shown("BuyKeys"));
+            Assert.True(Shown("SaveMe"));
+            Assert.Equal("29", Session.Text(Ui + "SaveMe/TotalKeys"));
+        }
+
+        [Fact]
+        public void GameOverKeepsTheScoreAddsTheRunsCandiesAndShowsThem()
+        {
+            var game = Play(() => { PlayerPrefs.SetInt("ProvideInstailKey", 1); PlayerPrefs.SetInt("TotalGameCoins", 100); PlayerPrefs.SetInt("SCORE", 1); });
+            Score.coins = 7;
+            Ninja.PlayPlayerDeathAnim();
+            game.Run("frames 1");
+            Assert.Contains("vibrate", game.Lines);
+            Assert.False(Kid.GetComponent<Rigidbody>().isKinematic);
+            float y = Kid.transform.position.y;
+            game.Run("wait 1");
+            Assert.True(Kid.transform.position.y < y - 2);
+            Assert.False(Shown("GameOver"));
+            game.Run("wait 1.1");
+            int score = (int)Score.ScoreOrignal;
+            Assert.True(Shown("GameOver"));
+            Assert.False(Shown("GamePlay"));
+            Assert.Equal(score, (int)PlayerPrefs.GetFloat("MyGameScore"));
+            Assert.Equal(score, PlayerPrefs.GetInt("SCORE"));
+            Assert.Equal(107, PlayerPrefs.GetInt("TotalGameCoins"));
+            Assert.Equal(score.ToString(), Session.Text(Ui + "GameOver/Score"));
+            Assert.Equal("7", Session.Text(Ui + "GameOver/Candies"));
+            Assert.Equal("107", Session.Text(Ui + "GameOver/TotalCandies"));
+            Assert.Contains("scene: JumpingKid", game.Since(() => game.Run("key escape")));
+        }
+
+        [Fact]
+        public void ALowerScoreLeavesTheBestScore()
+        {
+            var game = Play(() => PlayerPrefs.SetInt("SCORE", 100000));
+            Ninja.PlayPlayerDeathAnim();
+            game.Run("wait 2.2");
+            Assert.Equal(100000, PlayerPrefs.GetInt("SCORE"));
+            Assert.True(PlayerPrefs.GetFloat("MyGameScore") > 0);
+        }
+
+        [Fact]
+        public void TheSmallSceneScriptsRunWithoutError()
+        {
+            var game = Play();
+            Physics.IgnoreLayerCollision(8, 9, true);
+            Session.Get<SelectObstacleFromPool>("GameManager").AiFifth();
+            foreach (var name in new[] { "SpiderObstacle(Clone)", "StacyObstacle(Clone)", "CrabObstacle(Clone)", "ShooterObstacle(Clone)", "AntPatrnTwo(Clone)" })
+                Place(name, 3, 8);
+            game.Run("click GamePlay RocketSpecialPowerup", "wait 20");
+            Assert.DoesNotContain(game.Errors, e => !e.Contains("'StartPowerGeneration'"));
+        }
     }
 }
