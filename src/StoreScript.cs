@@ -483,6 +483,20 @@ public class StoreScript : MonoBehaviour
         }
         void FacebookLikeOtherButtonOnClick()
         {
+            if (PlayerPrefs.GetInt("FacebookLikeOtherButton") != 1)
+            {
+                int _val = PlayerPrefs.GetInt("TotalGameCoins") + 1000;
+                PlayerPrefs.SetInt("TotalGameCoins", _val);
+
+                AddFlurryLog("FacebookLikeOtherButtonOnClick");
+
+                Application.OpenURL("https://www.facebook.com/examplegamepage");
+                PlayerPrefs.SetInt("FacebookLikeOtherButton", 1);
+
+                TotalUserCoins.text = PlayerPrefs.GetInt("TotalGameCoins").ToString();
+                FacebookOtherLabel.text = "Liked";
+                FacebookOtherImage.spriteName = "like-button_Pressed";
+            }
         }
 
         void twitter_LikeButtonClick()
