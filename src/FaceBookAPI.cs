@@ -290,6 +290,8 @@ public class FaceBookAPI : MonoBehaviour
             // The list is kept in FriendScoreDataList so the error path below can still pass the
             // last good list.
             FriendScoreDataList = _js.getUserPropertyListById("FACEBOOK_APP_ID");
+            if (MissionManageMent.Instance != null)
+                MissionManageMent.Instance.FriendList = FriendScoreDataList;
             if (callback != null)
             {
                 callback(FriendScoreDataList);

@@ -36,6 +36,8 @@ public class GameOverScript : MonoBehaviour {
         instance = this;
         GlobalScoreImage = GlobalScoreButton.transform.FindChild("Background").gameObject.GetComponent<UISlicedSprite>();
         GlobalScoreLabel = GlobalScoreButton.transform.FindChild("Label").gameObject.GetComponent<UILabel>();
+        FacebookScoreImage = FacebookScoreButton.transform.FindChild("Background").gameObject.GetComponent<UISlicedSprite>();
+        FacebookButtonLabel = FacebookScoreButton.transform.FindChild("Label").gameObject.GetComponent<UILabel>();
     }
     // Use this for initialization
 	void OnEnable() {

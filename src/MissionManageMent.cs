@@ -383,6 +383,7 @@ public class MissionManageMent : MonoBehaviour {
 	public void CheckMission()
 	{
 		Debug.Log("<b>Current Mission = </b>"+CurrentMission);
+		CheckFriendPassScore();
 		switch (CurrentMission)
 		{
 			case 0:				

@@ -1,0 +1,165 @@
+// Facebook: sign-in, profile, score, friends' leaderboards, share, offline paths.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+    public class FacebookTests : IDisposable
+    {
+        const string Ui = "UI Root/Panel/";
+        static readonly string Graph = Path.Combine(AppContext.BaseDirectory, "data", "graph.json");
+
+        public FacebookTests() { Environment.SetEnvironmentVariable("FACEBOOK_GRAPH_FILE", Graph); }
+        public void Dispose() { Environment.SetEnvironmentVariable("FACEBOOK_GRAPH_FILE", null); }
+
+        static bool Shown(string path) { return Session.Find(Ui + path).activeInHierarchy; }
+
+        static string[] Rows(string grid)
+        {
+            var t = Session.Find(Ui + grid).transform;
+            return Enumerable.Range(0, t.childCount).Select(i => t.GetChild(i))
+                .Select(r => r.GetChild(0).GetComponent<UILabel>().text + " " + r.GetChild(1).GetComponent<UILabel>().text + " " + r.GetChild(2).GetComponent<UILabel>().text).ToArray();
+        }
+
+        static readonly string[] Ranked = { "1 Christopher Co 4200", "2 Dee 1500", "3 Bob 900" };
+
+        [Fact]
+        public void SigningInFromTheHighScorePanelStoresTheProfilePostsTheScoreAndListsFriends()
+        {
+            var game = new Session(true, () => PlayerPrefs.SetInt("SCORE", 321));
+            game.Run("click Panel HighScoreButtonClickOnMainMenu", "click HighScorePanel OnFBLoginClicked", "frames 3");
+            Assert.Contains("toast: You have recieved 5000 coins", game.Lines);
+            Assert.Equal(10000, PlayerPrefs.GetInt("TotalGameCoins"));
+            Assert.Equal(1, PlayerPrefs.GetInt("IsFBLoggedIn"));
+            Assert.True(Shown("HighScorePanel/Loading"));
+            game.Run("frames 1");
+            Assert.Equal("Ann", PlayerPrefs.GetString("NAME"));
+            Assert.Equal("1001", PlayerPrefs.GetString("FB_ID"));
+            Assert.Equal("ann@example.com", GameConstants.Email);
+            Assert.Equal("https://example.com/ann.png", PlayerPrefs.GetString("PICTURE"));
+            Assert.Equal("Leaderboard", Session.Text(Ui + "HighScorePanel/JoinFriends"));
+            Assert.Equal(321, FB.PostedScore);
+            game.Run("frames 1");
+            Assert.False(Shown("HighScorePanel/Loading"));
+            Assert.True(Shown("HighScorePanel/FBLeaderBoardHUD"));
+            Assert.Equal(Ranked, Rows("HighScorePanel/FBLeaderBoardHUD/RootGrid"));
+            game.Run("frames 2");
+            Assert.NotNull(Session.Get<UITexture>(Ui + "HighScorePanel/FBLeaderBoardHUD/RootGrid/0/Picture").material.mainTexture);
+
+            FB.Logout();
+            Engine.LoadScene("JumpingKid");
+            game.Run("click Panel HighScoreButtonClickOnMainMenu", "click HighScorePanel OnFBLoginClicked", "frames 6");
+            Assert.Equal(10000, PlayerPrefs.GetInt("TotalGameCoins"));
+            Assert.Single(game.Lines, l => l.StartsWith("toast:"));
+        }
+
+        [Fact]
+        public void SigningInFromTheGameOverHudListsFriendsThereAndItsTabsWork()
+        {
+            var game = new Session(true, () => PlayerPrefs.SetInt("TutorailCompleted", 1));
+            game.Run("click Panel PlayButtonClickOnMainMenu", "wait 1");
+            Session.Get<NinjaJumpScript>("MyPlayer/Kid").PlayPlayerDeathAnim();
+            game.Run("wait 2.2");
+            Assert.True(Shown("GameOver/LogInHUD"));
+            game.Run("click GameOver OnFBLoginClicked", "frames 6");
+            Assert.Equal(Ranked, Rows("GameOver/LeaderBoardHUD/RootGrid"));
+            Assert.True(Shown("GameOver/FacebookShare"));
+            Assert.False(Shown("GameOver/LogInHUD"));
+            game.Run("click GameOver DisplayGlobalScoreHUD");
+            Assert.Equal("Facebook_Normal", Session.Get<UISlicedSprite>(Ui + "GameOver/FacebookScoreButton/Background").spriteName);
+            Assert.Equal("[f3da0e]Score[-]", Session.Text(Ui + "GameOver/FacebookScoreButton/Label"));
+            Assert.Equal("[aa980a]Score[-]", Session.Text(Ui + "GameOver/GlobalScoreButton/Label"));
+            Assert.DoesNotContain(game.Errors, e => !e.Contains("'StartPowerGeneration'"));
+        }
+
+        [Fact]
+        public void AReturningPlayerIsSignedInAtStartAndThePanelsFetchAgain()
+        {
+            var game = new Session(true, () => { PlayerPrefs.SetInt("IsFBLoggedIn", 1); PlayerPrefs.SetInt("SCORE", 77); });
+            game.Run("frames 4");
+            Assert.True(FB.IsLoggedIn);
+            Assert.Equal(77, FB.PostedScore);
+            game.Run("click Panel HighScoreButtonClickOnMainMenu");
+            Assert.True(Shown("HighScorePanel/Loading"));
+            Assert.Equal("Leaderboard", Session.Text(Ui + "HighScorePanel/JoinFriends"));
+            game.Run("frames 4");
+            Assert.Equal(Ranked, Rows("HighScorePanel/FBLeaderBoardHUD/RootGrid"));
+            game.Run("click HighScorePanel OnFBLoginClicked", "frames 6");
+            Assert.Equal(6, Rows("HighScorePanel/FBLeaderBoardHUD/RootGrid").Length);
+        }
+
+        [Fact]
+        public void OfflineThePanelsAlertAndShowTheLogin()
+        {
+            var game = new Session(true, () => PlayerPrefs.SetInt("IsFBLoggedIn", 1)).Run("frames 4", "network off");
+            game.Run("click Panel HighScoreButtonClickOnMainMenu");
+            Assert.Contains("alert: No Internet Connection | Connect to internet to see leaderboard | OK", game.Lines);
+            Assert.True(Shown("HighScorePanel/FBLoginHUD"));
+            Assert.False(Shown("HighScorePanel/Loading"));
+        }
+
+        [Fact]
+        public void OfflineGetAllDataKeepsTheEarlierHandler()
+        {
+            var game = new Session(true, () => PlayerPrefs.SetInt("IsFBLoggedIn", 1)).Run("frames 4");
+            List<UserProperty> first = null, second = null;
+            FaceBookAPI.fbmanager.GetAlldata(list => first = list);
+            Application.internetReachability = NetworkReachability.NotReachable;
+            FaceBookAPI.fbmanager.GetAlldata(list => second = list);
+            Assert.Contains(game.Lines, l => l.StartsWith("alert: No Internet Connection"));
+            game.Run("frames 4");
+            Assert.Equal(3, first.Count);
+            Assert.Null(second);
+        }
+
+        [Fact]
+        public void ACancelledSignInChangesNothing()
+        {
+            Environment.SetEnvironmentVariable("FACEBOOK_GRAPH_FILE", null);
+            var game = new Session().Run("click Panel HighScoreButtonClickOnMainMenu", "click HighScorePanel OnFBLoginClicked", "frames 6");
+            Assert.Equal(0, PlayerPrefs.GetInt("IsFBLoggedIn"));
+            Assert.Equal(5000, PlayerPrefs.GetInt("TotalGameCoins"));
+            Assert.True(Shown("HighScorePanel/FBLoginHUD"));
+            Assert.DoesNotContain(game.Lines, l => l.StartsWith("toast:"));
+        }
+
+        [Fact]
+        public void SharingPostsTheBestScoreWhenSignedInAndAsksForASignInOtherwise()
+        {
+            var game = new Session(true, () => { PlayerPrefs.SetInt("TutorailCompleted", 1); PlayerPrefs.SetInt("SCORE", 1234); });
+            game.Run("click Panel PlayButtonClickOnMainMenu", "wait 1");
+            Session.Get<NinjaJumpScript>("MyPlayer/Kid").PlayPlayerDeathAnim();
+            game.Run("wait 2.2", "click GameOver DisplayFacebookScoreHUD", "click AreYouSure OnOkButton");
+            Assert.Contains(game.Lines, l => l.StartsWith("alert: Login to fb"));
+            Assert.Empty(FB.Feed);
+            game.Run("click AreYouSure OnClickCancelButton");
+            Assert.False(Shown("GameOver/AreYouSure"));
+
+            game.Run("click GameOver OnFBLoginClicked", "frames 6", "click GameOver DisplayFacebookScoreHUD", "click AreYouSure OnOkButton", "frames 1");
+            Assert.StartsWith("My Best Score Is 1234 in ", FB.Feed.Single());
+            Assert.False(Shown("GameOver/AreYouSure"));
+            Assert.Contains(game.Lines, l => l.StartsWith("alert: Score Posted"));
+        }
+
+        [Theory]
+        [InlineData(1000, 1)]
+        [InlineData(100, 0)]
+        public void MissionFiveIsDoneByABestScoreAboveAFriends(int best, int done)
+        {
+            var game = new Session(true, () =>
+            {
+                PlayerPrefs.SetInt("TutorailCompleted", 1);
+                PlayerPrefs.SetInt("MissionJum", 4);
+                PlayerPrefs.SetInt("SCORE", best);
+                PlayerPrefs.SetInt("IsFBLoggedIn", 1);
+            });
+            Assert.Equal("Beat Atleast one of Your Friend", Session.Text(Ui + "MainMenu/Missions/ThirdSubMission/Mission"));
+            game.Run("frames 4", "click Panel PlayButtonClickOnMainMenu", "wait 1", "tap", "frames 1");
+            Assert.Equal(done, PlayerPrefs.GetInt("ThirdSubMission"));
+        }
+    }
+}
