@@ -28,6 +28,8 @@ namespace Example
             Manager();
             WireKid();
             WireUi();
+            // The settings panel wakes with the scene (its Awake applies the stored sound setting);
+            // ClickManager hides it at Start.
             settings.SetActive(true);
         }
 
