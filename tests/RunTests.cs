@@ -568,6 +568,14 @@ namespace Tests
         }
 
         [Fact]
+        public void ASecondBackKeyInOneRunPausesAgain()
+        {
+            var game = Play().Run("key escape", "click Panel ResumeButtonClickOnGamePause", "wait 1");
+            Assert.DoesNotContain("scene: JumpingKid", game.Since(() => game.Run("key escape", "frames 1")));
+            Assert.True(Shown("Pause"));
+        }
+
+        [Fact]
         public void RestartReloadsWithoutAnInterstitialAndRunsAtOnce()
         {
             var game = Play().Run("key escape");
