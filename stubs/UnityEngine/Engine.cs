@@ -1,7 +1,8 @@
 // Stand-in for the game engine's player loop, the host's side of it: scenes registered by the host
 // and built in code, the frame step (Starts, Updates, coroutines, invokes, LateUpdates, physics and
 // visibility messages, end of frame; a script that wakes mid-frame starts before the next of these
-// phases; one switched on during an Update or LateUpdate pass joins that pass next frame), input pressed for the next frame, and a reset for tests.
+// phases; one switched on during an Update or LateUpdate pass joins that pass next frame), input
+// pressed for the next frame, and a reset for tests.
 using System;
 using System.Collections;
 using System.Collections.Generic;
