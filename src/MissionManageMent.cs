@@ -76,6 +76,7 @@ public class MissionManageMent : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		Instance = this;
+		if(FaceBookAPI.fbmanager != null && FaceBookAPI.fbmanager.FriendScoreDataList != null) FriendList = FaceBookAPI.fbmanager.FriendScoreDataList;
 		manageDailyMissionsScriptReff = gameObject.GetComponent<ManageDailyMissions>();
 
 		FirstMissionLabel = FirstSubMissionObject.transform.GetChild(0).GetComponent<UILabel>();

@@ -145,6 +145,19 @@ namespace Tests
             Assert.Contains(game.Lines, l => l.StartsWith("alert: Score Posted"));
         }
 
+        [Fact]
+        public void FriendsScoresReachTheMissionsOfTheSceneAfterAReload()
+        {
+            var game = new Session(true, () =>
+            {
+                PlayerPrefs.SetInt("MissionJum", 4);
+                PlayerPrefs.SetInt("SCORE", 1000);
+                PlayerPrefs.SetInt("IsFBLoggedIn", 1);
+            });
+            game.Run("frames 4", "click Panel HighScoreButtonClickOnMainMenu", "click HighScorePanel HomeButtonClickOnHighScoreMenu", "frames 2");
+            Assert.Equal(1, PlayerPrefs.GetInt("ThirdSubMission"));
+        }
+
         [Theory]
         [InlineData(1000, 1)]
         [InlineData(100, 0)]

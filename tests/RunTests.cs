@@ -251,6 +251,20 @@ namespace Tests
         }
 
         [Fact]
+        public void AKilledAntsPatternWalksAgainWhenItIsReused()
+        {
+            var game = Play();
+            Session.Get<SelectObstacleFromPool>("GameManager").AiSec();
+            var ants = Place("AntPatrnTwo(Clone)", 3, 1.2f);
+            game.Run("tap", "wait 0.3");
+            ants.transform.position += new Vector3(0, -40, 0);
+            game.Run("frames 2");
+            Assert.False(ants.activeSelf);
+            ants.SetActiveRecursively(true);
+            Assert.Equal(-1.5f, ants.GetComponentInChildren<EnemyMovementScript>().Speed);
+        }
+
+        [Fact]
         public void AntsWalkDownWithTheRunFramesAndKillAKidRunningIntoThem()
         {
             var game = Play();

@@ -110,6 +110,7 @@ public static class FB
         if (method == HttpMethod.POST && query == "/me/scores")
         {
             PostedScore = int.Parse(form["score"]);
+            Engine.Output("facebook: score " + PostedScore);
             return "true";
         }
         if (method == HttpMethod.GET && query.StartsWith("me/friends"))
@@ -127,6 +128,7 @@ public static class FB
         if (method == HttpMethod.POST && query == "me/feed")
         {
             Feed.Add(form["message"]);
+            Engine.Output("facebook: feed " + form["message"]);
             return new JsonObject { ["id"] = UserId + "_" + Feed.Count }.ToJsonString();
         }
         error = "Unknown path components: " + query;
