@@ -9,7 +9,7 @@ namespace Example
     {
         GameObject camera, player, kid, gameManager, ui, panel, tutorialHud, tapToJumpHud, mainMenu, shop, ourGang;
         GameObject gamePlay, pause, gameOver, saveMe, afterSaveMe, buyKeys, settings, language, missionPanel, highScore;
-        GameObject purchaseCoins, notEnough, loading, noInternet, bg;
+        GameObject purchaseCoins, notEnough, loading, noInternet, bg, gangPanel;
         GameObject[] powerUps, tutorialObstacles, bullets, coinPatterns, obstacles;
         GameObject dailyText, diamond, emptyCol, popup, stacyHit, cabyHit, friendRow;
         GameObject obstacleLeft, obstacleRight;
@@ -221,7 +221,7 @@ namespace Example
                     spider.AddComponent<Animation>();
                     spider.AddComponent<SipderAnimationScript>();
                     spider.AddComponent<SpiderAnimControll>().animSpeed = 1;
-                    Hazard(spider, "SpiderCol", "Spider");
+                    Hazard(spider, "SpiderCol", "Spider").layer = 0;
                     Go("PlayerKill", spider);
                     var death = Go("SpiderDeath", spider);
                     death.AddComponent<PackedSprite>();
@@ -234,14 +234,15 @@ namespace Example
                     stacy.AddComponent<Animation>();
                     stacy.AddComponent<StacyAnimSpeed>();
                     stacy.AddComponent<StacyAnimationScript>();
-                    Hazard(stacy, "StacyCol", "stacy_collider").AddComponent<StacyDeactivate>();
+                    Hazard(stacy, "StacyCol", "stacy_collider").layer = 0;
+                    stacy.transform.Find("StacyCol").gameObject.AddComponent<StacyDeactivate>();
                     break;
                 case "crab":
                     var crab = Seen(Go("Crab", root));
                     crab.AddComponent<Animation>();
                     crab.AddComponent<CrabAnimScript>();
-                    Hazard(crab, "CrabHit", "CabyHitPlayer", -0.4f);
-                    Hazard(crab, "CrabBody", "crabparent_colider", 0.6f);
+                    Hazard(crab, "CrabHit", "CabyHitPlayer", -0.4f).layer = 0;
+                    Hazard(crab, "CrabBody", "crabparent_colider", 0.6f).layer = 0;
                     break;
                 case "shooter":
                     Seen(root).AddComponent<ActiveBullet>();
@@ -268,7 +269,7 @@ namespace Example
             ant.AddComponent<AntanimationScript>();
             var front = Go("FrontCollider", ant, 0, -0.5f, true, "AntFrontCollider");
             var back = Go("BackCollider", ant, 0, 0.5f, true, "AntBackCollider");
-            foreach (var c in new[] { front, back }) { c.layer = 9; Box(c, 1.4f, 0.6f); }
+            foreach (var c in new[] { front, back }) Box(c, 1.4f, 0.6f);
         }
 
         void Prefabs()
@@ -380,7 +381,9 @@ namespace Example
             ui = Go("UI Root", null, 1000, 0);
             var uiCamera = Go("UICamera", ui);
             uiCamera.AddComponent<UnityEngine.Camera>();
-            uiCamera.AddComponent<UIViewport>();
+            var viewport = uiCamera.AddComponent<UIViewport>();
+            viewport.topLeft = Go("ViewTopLeft", camera, -6, 10).transform;
+            viewport.bottomRight = Go("ViewBottomRight", camera, 6, -10).transform;
             panel = Go("Panel", ui);
             panel.AddComponent<ClickManager>();
             bg = Go("Bg", panel, 0, 0, false);
@@ -394,6 +397,7 @@ namespace Example
             Go("Spinner", loading).AddComponent<LoadingScreenRotation>();
             noInternet = Go("NoInternet", panel, 0, 0, false);
             Label(noInternet, "Message", "No Internet Connection");
+            Activates(Go("OkButton", noInternet), noInternet, false);
 
             mainMenu = Go("MainMenu", panel);
             gamePlay = Go("GamePlay", panel, 0, 0, false);
@@ -403,6 +407,9 @@ namespace Example
             afterSaveMe = Go("AfterSaveMeDialog", panel, 0, 0, false);
             Label(afterSaveMe, "Message", "Not enough keys");
             buyKeys = Go("BuyKeys", panel, 0, 0, false);
+            var buyKeysButton = Go("BuyKeysButton", afterSaveMe);
+            Activates(buyKeysButton, buyKeys, true);
+            Activates(buyKeysButton, afterSaveMe, false);
             settings = Go("Settings", panel, 0, 0, false);
             language = Go("Language", panel, 0, 0, false);
             missionPanel = Go("MissionPanel", panel, 0, 0, false);
@@ -411,6 +418,7 @@ namespace Example
             purchaseCoins = Go("PurchaseCoins", panel, 0, 0, false);
             notEnough = Go("NotEnoughCandies", panel, 0, 0, false);
             ourGang = Go("OurGang", panel, 0, 0, false);
+            gangPanel = Go("Gang", ourGang);
         }
 
         void WireUi()
@@ -509,7 +517,7 @@ namespace Example
             candies.Store_Panel = shop.transform.Find("StoreGrid").Find("StoreShop").gameObject;
             candies.boost_Panel = shop.transform.Find("StoreGrid").Find("BoostShop").gameObject;
             candies.shopPanel = shop;
-            candies.gangPanel = ourGang;
+            candies.gangPanel = gangPanel;
             Label(notEnough, "Message", "Not enough candies");
             OurGang(click);
         }
@@ -553,11 +561,11 @@ namespace Example
             high.FaceBookScoreHUD = Go("FaceBookScoreHUD", highScore, 0, 0, false);
             high.FacebookScoreButton = Button(highScore, "FacebookScoreButton", "[f3da0e]Score[-]", "Facebook_Normal");
             high.GlobalScoreButton = Button(highScore, "GlobalScoreButton", "[aa980a]Score[-]", "Global_Pressed");
-            high.FBLeaderBoardHUD = Go("FBLeaderBoardHUD", highScore, 0, 0, false);
+            high.FBLeaderBoardHUD = Go("FBLeaderBoardHUD", high.FaceBookScoreHUD, 0, 0, false);
             high.RootGrid = Go("RootGrid", high.FBLeaderBoardHUD);
             high.RootGrid.AddComponent<UIGrid>();
             high.prefab = friendRow;
-            high.FBLoginHUD = Go("FBLoginHUD", highScore, 0, 0, false);
+            high.FBLoginHUD = Go("FBLoginHUD", high.FaceBookScoreHUD, 0, 0, false);
             Label(high.FBLoginHUD, "Message", "Login with Facebook");
             high.FBLoginButton = Go("FBLoginButton", high.FBLoginHUD);
             high.FBRetryButton = Go("FBRetryButton", highScore);
@@ -596,7 +604,7 @@ namespace Example
             {
                 var row = Go(upgrade, tabs.BoostShop);
                 Label(row, "Cost");
-                Slider(row, "Progress");
+                Slider(row, "Progress").sliderValue = 0;
             }
             for (int i = 0; i < 5; i++) Label(tabs.StoreShop, "Price" + i);
             foreach (var skip in new[] { "SkipFirst", "SkipSecond", "SkipThird" }) Go(skip, tabs.ExtraShop);
@@ -696,30 +704,30 @@ namespace Example
 
         void OurGang(ClickManager click)
         {
-            var gang = ourGang.AddComponent<DetectCentralObject>();
-            gang.TotalCoinLabel = Label(ourGang, "TotalCandies");
-            gang.OogaBugaSelectedCheckedImage = Go("OogaChecked", ourGang, 0, 0, false);
-            gang.OozieSelectedCheckedImage = Go("OozieChecked", ourGang, 0, 0, false);
-            gang.BoogySelectedCheckedImage = Go("BoogyChecked", ourGang, 0, 0, false);
-            gang.BoogyCoinLabel = Label(ourGang, "BoogyCost", "20000");
-            gang.BoogyPurchaseButtonLabel = Label(ourGang, "BoogyBuy", "Buy");
-            gang.OozieCoinLabel = Label(ourGang, "OozieCost", "30000");
-            gang.OoziePurchaseButtonLabel = Label(ourGang, "OozieBuy", "Buy");
-            gang.BoogyCoinImg = Go("BoogyCoinIcon", ourGang);
-            gang.OozieCoinImg = Go("OozieCoinIcon", ourGang);
+            var gang = gangPanel.AddComponent<DetectCentralObject>();
+            gang.TotalCoinLabel = Label(gangPanel, "TotalCandies");
+            gang.OogaBugaSelectedCheckedImage = Go("OogaChecked", gangPanel, 0, 0, false);
+            gang.OozieSelectedCheckedImage = Go("OozieChecked", gangPanel, 0, 0, false);
+            gang.BoogySelectedCheckedImage = Go("BoogyChecked", gangPanel, 0, 0, false);
+            gang.BoogyCoinLabel = Label(gangPanel, "BoogyCost", "20000");
+            gang.BoogyPurchaseButtonLabel = Label(gangPanel, "BoogyBuy", "Buy");
+            gang.OozieCoinLabel = Label(gangPanel, "OozieCost", "30000");
+            gang.OoziePurchaseButtonLabel = Label(gangPanel, "OozieBuy", "Buy");
+            gang.BoogyCoinImg = Go("BoogyCoinIcon", gangPanel);
+            gang.OozieCoinImg = Go("OozieCoinIcon", gangPanel);
             gang.PurchaseCoinsPanel = purchaseCoins;
             gang.OurGangHUD = ourGang;
             gang.StoreMenu = shop;
             gang.MainMenu = mainMenu;
-            gang.MiddleYellowBar = Go("MiddleYellowBar", ourGang);
-            gang.SpringPanelObject = Go("SpringPanel", ourGang);
+            gang.MiddleYellowBar = Go("MiddleYellowBar", gangPanel);
+            gang.SpringPanelObject = Go("SpringPanel", gangPanel);
             gang.SpringPanelObject.AddComponent<SpringPanel>().enabled = false;
             gang.CentralObjectPanel = Go("Characters", gang.SpringPanelObject);
             gang.CentralObjectPanel.AddComponent<UICenterOnChild>();
             gang.CharacterSelectionArray = new[] { Go("Ooga", gang.CentralObjectPanel, 0, 0), Go("Boogy", gang.CentralObjectPanel, 5, 0), Go("Oozie", gang.CentralObjectPanel, 10, 0) };
-            gang.OogaBugaCharacter = Go("OogaCharacter", ourGang);
-            gang.BoggyCharacter = Go("BoogyCharacter", ourGang, 0, 0, false);
-            gang.OozieCharacter = Go("OozieCharacter", ourGang, 0, 0, false);
+            gang.OogaBugaCharacter = Go("OogaCharacter", gangPanel);
+            gang.BoggyCharacter = Go("BoogyCharacter", gangPanel, 0, 0, false);
+            gang.OozieCharacter = Go("OozieCharacter", gangPanel, 0, 0, false);
             gang.clickManagerHUD = click;
             gang.NotEnough_Candies_HUD = notEnough;
         }

@@ -53,6 +53,14 @@ namespace Example
             return button;
         }
 
+        /// <summary>NGUI's UIButtonActivate on the button: a click switches the target on or off.</summary>
+        internal static void Activates(GameObject button, GameObject target, bool state)
+        {
+            var activate = button.AddComponent<UIButtonActivate>();
+            activate.target = target;
+            activate.state = state;
+        }
+
         internal static UISlider Slider(GameObject parent, string name, bool active = true)
         {
             return Go(name, parent, 0, 0, active).AddComponent<UISlider>();

@@ -185,10 +185,10 @@ namespace Tests
             var game = Shop(0).Run("click Shop SpecialPowerupOnClick", "click NotEnoughCandies OnCancelButtonPressed");
             Assert.True(Shown("Shop"));
             Assert.False(Shown("NotEnoughCandies"));
-            game.Run("click Shop HomeButtonClickOnStoreShop", "click Panel OurGangButtonClickOnMainMenu", "frames 1", "click OurGang SelectOozieCharacter");
+            game.Run("click Shop HomeButtonClickOnStoreShop", "click Panel OurGangButtonClickOnMainMenu", "frames 1", "click Gang SelectOozieCharacter");
             Assert.True(Shown("NotEnoughCandies"));
             game.Run("click NotEnoughCandies OnCancelButtonPressedGang");
-            Assert.True(Shown("OurGang"));
+            Assert.True(Shown("OurGang/Gang"));
         }
 
         [Fact]
@@ -201,11 +201,14 @@ namespace Tests
             game.Run("click Shop SpecialPowerupOnClick", "click NotEnoughCandies OnBuyButtonPressed");
             Assert.False(Shown("Shop/StoreGrid/BoostShop"));
             Assert.True(Shown("Shop/StoreGrid/StoreShop"));
-            Session.Find(Ui + "BuyKeys").SetActive(false);
-            game.Run("click Shop HomeButtonClickOnStoreShop", "click Panel OurGangButtonClickOnMainMenu", "frames 1", "click OurGang SelectOozieCharacter");
-            Session.Find(Ui + "OurGang").SetActive(true);
-            game.Run("click NotEnoughCandies OnBuyButtonPressed");
+        }
+
+        [Fact]
+        public void BuyFromTheGangsNotEnoughPanelClosesTheGangAndOpensTheStorePage()
+        {
+            var game = new Session().Run("click Panel OurGangButtonClickOnMainMenu", "frames 1", "click Gang SelectOozieCharacter", "click NotEnoughCandies OnBuyButtonPressed");
             Assert.False(Shown("OurGang"));
+            Assert.False(Shown("Shop/StoreGrid/BoostShop"));
             Assert.True(Shown("Shop/StoreGrid/StoreShop"));
         }
 

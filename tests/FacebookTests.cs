@@ -31,7 +31,7 @@ namespace Tests
         public void SigningInFromTheHighScorePanelStoresTheProfilePostsTheScoreAndListsFriends()
         {
             var game = new Session(true, () => PlayerPrefs.SetInt("SCORE", 321));
-            game.Run("click Panel HighScoreButtonClickOnMainMenu", "click HighScorePanel OnFBLoginClicked", "frames 3");
+            game.Run("click Panel HighScoreButtonClickOnMainMenu", "click HighScorePanel DisplayFacebookScoreHUD", "click HighScorePanel OnFBLoginClicked", "frames 3");
             Assert.Contains("toast: You have recieved 5000 coins", game.Lines);
             Assert.Equal(10000, PlayerPrefs.GetInt("TotalGameCoins"));
             Assert.Equal(1, PlayerPrefs.GetInt("IsFBLoggedIn"));
@@ -45,14 +45,14 @@ namespace Tests
             Assert.Equal(321, FB.PostedScore);
             game.Run("frames 1");
             Assert.False(Shown("HighScorePanel/Loading"));
-            Assert.True(Shown("HighScorePanel/FBLeaderBoardHUD"));
-            Assert.Equal(Ranked, Rows("HighScorePanel/FBLeaderBoardHUD/RootGrid"));
+            Assert.True(Shown("HighScorePanel/FaceBookScoreHUD/FBLeaderBoardHUD"));
+            Assert.Equal(Ranked, Rows("HighScorePanel/FaceBookScoreHUD/FBLeaderBoardHUD/RootGrid"));
             game.Run("frames 2");
-            Assert.NotNull(Session.Get<UITexture>(Ui + "HighScorePanel/FBLeaderBoardHUD/RootGrid/0/Picture").material.mainTexture);
+            Assert.NotNull(Session.Get<UITexture>(Ui + "HighScorePanel/FaceBookScoreHUD/FBLeaderBoardHUD/RootGrid/0/Picture").material.mainTexture);
 
             FB.Logout();
             Engine.LoadScene("JumpingKid");
-            game.Run("click Panel HighScoreButtonClickOnMainMenu", "click HighScorePanel OnFBLoginClicked", "frames 6");
+            game.Run("click Panel HighScoreButtonClickOnMainMenu", "click HighScorePanel DisplayFacebookScoreHUD", "click HighScorePanel OnFBLoginClicked", "frames 6");
             Assert.Equal(10000, PlayerPrefs.GetInt("TotalGameCoins"));
             Assert.Single(game.Lines, l => l.StartsWith("toast:"));
         }
@@ -87,18 +87,18 @@ namespace Tests
             Assert.True(Shown("HighScorePanel/Loading"));
             Assert.Equal("Leaderboard", Session.Text(Ui + "HighScorePanel/JoinFriends"));
             game.Run("frames 4");
-            Assert.Equal(Ranked, Rows("HighScorePanel/FBLeaderBoardHUD/RootGrid"));
+            Assert.Equal(Ranked, Rows("HighScorePanel/FaceBookScoreHUD/FBLeaderBoardHUD/RootGrid"));
             game.Run("click HighScorePanel OnFBLoginClicked", "frames 6");
-            Assert.Equal(6, Rows("HighScorePanel/FBLeaderBoardHUD/RootGrid").Length);
+            Assert.Equal(6, Rows("HighScorePanel/FaceBookScoreHUD/FBLeaderBoardHUD/RootGrid").Length);
         }
 
         [Fact]
         public void OfflineThePanelsAlertAndShowTheLogin()
         {
             var game = new Session(true, () => PlayerPrefs.SetInt("IsFBLoggedIn", 1)).Run("frames 4", "network off");
-            game.Run("click Panel HighScoreButtonClickOnMainMenu");
+            game.Run("click Panel HighScoreButtonClickOnMainMenu", "click HighScorePanel DisplayFacebookScoreHUD");
             Assert.Contains("alert: No Internet Connection | Connect to internet to see leaderboard | OK", game.Lines);
-            Assert.True(Shown("HighScorePanel/FBLoginHUD"));
+            Assert.True(Shown("HighScorePanel/FaceBookScoreHUD/FBLoginHUD"));
             Assert.False(Shown("HighScorePanel/Loading"));
         }
 
@@ -120,10 +120,10 @@ namespace Tests
         public void ACancelledSignInChangesNothing()
         {
             Environment.SetEnvironmentVariable("FACEBOOK_GRAPH_FILE", null);
-            var game = new Session().Run("click Panel HighScoreButtonClickOnMainMenu", "click HighScorePanel OnFBLoginClicked", "frames 6");
+            var game = new Session().Run("click Panel HighScoreButtonClickOnMainMenu", "click HighScorePanel DisplayFacebookScoreHUD", "click HighScorePanel OnFBLoginClicked", "frames 6");
             Assert.Equal(0, PlayerPrefs.GetInt("IsFBLoggedIn"));
             Assert.Equal(5000, PlayerPrefs.GetInt("TotalGameCoins"));
-            Assert.True(Shown("HighScorePanel/FBLoginHUD"));
+            Assert.True(Shown("HighScorePanel/FaceBookScoreHUD/FBLoginHUD"));
             Assert.DoesNotContain(game.Lines, l => l.StartsWith("toast:"));
         }
 

@@ -59,7 +59,7 @@ namespace Tests
             var game = new Session().Run("click Panel HighScoreButtonClickOnMainMenu");
             Assert.Contains("scene: JumpingKid", game.Since(() => game.Run("click HighScorePanel HomeButtonClickOnHighScoreMenu")));
             game.Run("click Panel OurGangButtonClickOnMainMenu");
-            Assert.Contains("scene: JumpingKid", game.Since(() => game.Run("click OurGang HomeButton")));
+            Assert.Contains("scene: JumpingKid", game.Since(() => game.Run("click Gang HomeButton")));
         }
 
         [Fact]
@@ -134,9 +134,9 @@ namespace Tests
         public void HighScoreWithoutSignInShowsTheLoginAndSwapsItsTabs()
         {
             var game = new Session().Run("click Panel HighScoreButtonClickOnMainMenu");
-            Assert.True(Shown("HighScorePanel/FBLoginHUD"));
+            Assert.False(Shown("HighScorePanel/FaceBookScoreHUD/FBLoginHUD"));
             game.Run("click HighScorePanel DisplayFacebookScoreHUD");
-            Assert.True(Shown("HighScorePanel/FaceBookScoreHUD"));
+            Assert.True(Shown("HighScorePanel/FaceBookScoreHUD/FBLoginHUD"));
             Assert.False(Shown("HighScorePanel/GlobalScoreHUD"));
             Assert.Equal("Facebook_Pressed", Session.Get<UISlicedSprite>(Ui + "HighScorePanel/FacebookScoreButton/Background").spriteName);
             Assert.Equal("Global_Normal", Session.Get<UISlicedSprite>(Ui + "HighScorePanel/GlobalScoreButton/Background").spriteName);
@@ -186,26 +186,26 @@ namespace Tests
             var game = new Session();
             PlayerPrefs.SetInt("TotalGameCoins", 25000);
             game.Run("click Panel OurGangButtonClickOnMainMenu", "frames 1");
-            Assert.Equal("25000", Session.Text(Ui + "OurGang/TotalCandies"));
-            game.Run("click OurGang SelectBoogyCharacter");
+            Assert.Equal("25000", Session.Text(Ui + "OurGang/Gang/TotalCandies"));
+            game.Run("click Gang SelectBoogyCharacter");
             Assert.Equal(5000, PlayerPrefs.GetInt("TotalGameCoins"));
             Assert.Equal(20000, PlayerPrefs.GetInt("SpendCoin"));
             Assert.Equal("purchased", PlayerPrefs.GetString("purchaseBoogy"));
             Assert.Equal(2, PlayerPrefs.GetInt("PlayerTexture"));
-            Assert.Equal("Select", Session.Text(Ui + "OurGang/BoogyBuy"));
-            Assert.True(Shown("OurGang/BoogyChecked"));
+            Assert.Equal("Select", Session.Text(Ui + "OurGang/Gang/BoogyBuy"));
+            Assert.True(Shown("OurGang/Gang/BoogyChecked"));
 
-            game.Run("click OurGang SelectOogaBugaCharacter");
+            game.Run("click Gang SelectOogaBugaCharacter");
             Assert.Equal(0, PlayerPrefs.GetInt("PlayerTexture"));
-            Assert.True(Shown("OurGang/OogaChecked"));
-            Assert.False(Shown("OurGang/BoogyChecked"));
-            game.Run("click OurGang SelectBoogyCharacter");
+            Assert.True(Shown("OurGang/Gang/OogaChecked"));
+            Assert.False(Shown("OurGang/Gang/BoogyChecked"));
+            game.Run("click Gang SelectBoogyCharacter");
             Assert.Equal(2, PlayerPrefs.GetInt("PlayerTexture"));
             Assert.Equal(5000, PlayerPrefs.GetInt("TotalGameCoins"));
 
-            game.Run("click OurGang SelectOozieCharacter");
+            game.Run("click Gang SelectOozieCharacter");
             Assert.True(Shown("NotEnoughCandies"));
-            Assert.False(Shown("OurGang"));
+            Assert.False(Shown("OurGang/Gang"));
             Assert.Equal(2, PlayerPrefs.GetInt("PlayerTexture"));
             Assert.Equal("", PlayerPrefs.GetString("purchaseOozie"));
         }
@@ -214,16 +214,16 @@ namespace Tests
         public void TheCentredCharacterShowsWhileTheCarouselMoves()
         {
             var game = new Session().Run("click Panel OurGangButtonClickOnMainMenu");
-            Session.Get<SpringPanel>(Ui + "OurGang/SpringPanel").enabled = true;
-            Session.Find(Ui + "OurGang/SpringPanel/Characters/Ooga").transform.localPosition = new Vector3(-10, 0, 0);
-            Session.Find(Ui + "OurGang/SpringPanel/Characters/Oozie").transform.localPosition = new Vector3(1, 0, 0);
+            Session.Get<SpringPanel>(Ui + "OurGang/Gang/SpringPanel").enabled = true;
+            Session.Find(Ui + "OurGang/Gang/SpringPanel/Characters/Ooga").transform.localPosition = new Vector3(-10, 0, 0);
+            Session.Find(Ui + "OurGang/Gang/SpringPanel/Characters/Oozie").transform.localPosition = new Vector3(1, 0, 0);
             game.Run("frames 1");
-            Assert.True(Shown("OurGang/OozieCharacter"));
-            Assert.False(Shown("OurGang/OogaCharacter"));
-            Assert.False(Shown("OurGang/MiddleYellowBar"));
-            Session.Get<SpringPanel>(Ui + "OurGang/SpringPanel").enabled = false;
+            Assert.True(Shown("OurGang/Gang/OozieCharacter"));
+            Assert.False(Shown("OurGang/Gang/OogaCharacter"));
+            Assert.False(Shown("OurGang/Gang/MiddleYellowBar"));
+            Session.Get<SpringPanel>(Ui + "OurGang/Gang/SpringPanel").enabled = false;
             game.Run("frames 1");
-            Assert.True(Shown("OurGang/MiddleYellowBar"));
+            Assert.True(Shown("OurGang/Gang/MiddleYellowBar"));
         }
 
         [Fact]

@@ -29,6 +29,13 @@ namespace Tests
             return game.Run("click Panel PlayButtonClickOnMainMenu", "wait 1");
         }
 
+        /// <summary>The kid meets nothing: neither hazards (layer 9) nor enemies and pick-ups (the default layer).</summary>
+        static void Untouchable()
+        {
+            Physics.IgnoreLayerCollision(8, 9, true);
+            Physics.IgnoreLayerCollision(8, 0, true);
+        }
+
         /// <summary>One of the game's own pooled pieces, placed as its spawner would, relative to the kid.</summary>
         static GameObject Place(string name, float x, float above)
         {
@@ -165,7 +172,7 @@ namespace Tests
         public void ObstaclesAppearAboveOnEitherWallMirroredOnTheRight()
         {
             var game = Play();
-            Physics.IgnoreLayerCollision(8, 9, true);
+            Untouchable();
             var seen = new System.Collections.Generic.HashSet<float>();
             for (int i = 0; i < 60 * 20; i++)
             {
@@ -321,7 +328,7 @@ namespace Tests
         public void CandyPatternsComeEveryThreeAndAHalfSecondsAfterTheFirst()
         {
             var game = Play();
-            Physics.IgnoreLayerCollision(8, 9, true);
+            Untouchable();
             var times = new System.Collections.Generic.List<float>();
             var patterns = Enumerable.Range(0, 4).Select(i => Session.Find("CandyPattern" + i)).ToArray();
             var was = new bool[4];
@@ -426,7 +433,7 @@ namespace Tests
         public void TheNextPowerUpComesOnTheTimingOfTheOneThatLeftView()
         {
             var game = Play();
-            Physics.IgnoreLayerCollision(8, 9, true);
+            Untouchable();
             var pool = Pool();
             GameObject first = null;
             for (int f = 0; f < 60 * 8 && first == null; f++) { game.Run("frames 1"); first = pool.FirstOrDefault(g => g.activeSelf); }
@@ -467,6 +474,19 @@ namespace Tests
             game.Run("click GamePlay MagnetSpecialPowerup");
             Assert.Equal(PlayerState.Shield, Main.playerState);
             Assert.Equal(PlayerState.Ordinary, Main.playerState1);
+        }
+
+        [Fact]
+        public void AShieldedKidKillsASpiderItMeets()
+        {
+            var game = Play().Run("click GamePlay ShieldSpecialPowerup");
+            Session.Get<SelectObstacleFromPool>("GameManager").AiSec();
+            var spider = Place("SpiderObstacle(Clone)", -3, 2.6f);
+            float score = Score.ScoreOrignal;
+            game.Run("wait 0.5");
+            Assert.Equal(GameState.GameRunning, Main.gameState);
+            Assert.False(spider.transform.Find("SpiderThread/Spider/PlayerKill").gameObject.activeSelf);
+            Assert.InRange(Score.ScoreOrignal - score, 50, 60);
         }
 
         [Fact]
@@ -654,16 +674,31 @@ namespace Tests
             Assert.False(Shown("AfterSaveMeDialog"));
         }
 
-        [Fact]
-        public void TheKeysPanelsOkAddsTwentyFiveKeysAndReturnsToSaveMe()
+        static Session KeysPanelFromTheDialog()
         {
-            var game = HitAndWaitForSaveMe().Run("click Kid SaveMeButtonClickOnSaveMeHUD");
-            Session.Find(Ui + "BuyKeys").SetActive(true);
+            var game = HitAndWaitForSaveMe(() => { PlayerPrefs.SetInt("ProvideInstailKey", 1); PlayerPrefs.SetInt("KeyReamining", 0); });
+            return game.Run("click Kid SaveMeButtonClickOnSaveMeHUD", "click BuyKeysButton OnClick");
+        }
+
+        [Fact]
+        public void TheDialogOpensTheKeysPanelWhoseOkAddsTwentyFiveKeysAndReturnsToSaveMe()
+        {
+            var game = KeysPanelFromTheDialog();
+            Assert.True(Shown("BuyKeys"));
+            Assert.False(Shown("AfterSaveMeDialog"));
             game.Run("click BuyKeys OkButton");
-            Assert.Equal(29, PlayerPrefs.GetInt("KeyReamining"));
+            Assert.Equal(25, PlayerPrefs.GetInt("KeyReamining"));
             Assert.False(Shown("BuyKeys"));
             Assert.True(Shown("SaveMe"));
-            Assert.Equal("29", Session.Text(Ui + "SaveMe/TotalKeys"));
+            Assert.Equal("25", Session.Text(Ui + "SaveMe/TotalKeys"));
+        }
+
+        [Fact]
+        public void TheKeysPanelsCrossEndsTheRun()
+        {
+            var game = KeysPanelFromTheDialog().Run("click Kid CrossButtonOnBuyDiamondPanel", "wait 2.2");
+            Assert.False(Shown("BuyKeys"));
+            Assert.True(Shown("GameOver"));
         }
 
         [Fact]
