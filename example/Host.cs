@@ -43,6 +43,9 @@ namespace Example
                 case "click":
                     Click(words[1], words[2]);
                     break;
+                case "drag":
+                    Drag(words[1], float.Parse(words[2], CultureInfo.InvariantCulture));
+                    break;
                 case "alert":
                     var button = string.Join(" ", words.Skip(1));
                     Engine.Later(() => { if (!EtceteraAndroid.AnswerAlert(button)) Engine.Print("no open alert has that button"); });
@@ -76,6 +79,19 @@ namespace Example
                 if (target == null) Engine.Print("no active object " + objectName);
                 else target.SendMessage(method, SendMessageOptions.RequireReceiver);
             });
+            Engine.Step(1);
+        }
+
+        /// <summary>What an NGUI drag does on a scroll panel: moves it along x; as the finger lifts, its SpringPanel is enabled.</summary>
+        static void Drag(string objectName, float dx)
+        {
+            var panel = GameObject.Find(objectName);
+            if (panel == null) Engine.Print("no active object " + objectName);
+            else
+            {
+                panel.transform.localPosition += new Vector3(dx, 0, 0);
+                panel.GetComponent<SpringPanel>().enabled = true;
+            }
             Engine.Step(1);
         }
 

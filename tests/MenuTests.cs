@@ -211,19 +211,17 @@ namespace Tests
         }
 
         [Fact]
-        public void TheCentredCharacterShowsWhileTheCarouselMoves()
+        public void DraggingTheCarouselShowsTheCentredCharactersModelUntilItStops()
         {
-            var game = new Session().Run("click Panel OurGangButtonClickOnMainMenu");
-            Session.Get<SpringPanel>(Ui + "OurGang/Gang/SpringPanel").enabled = true;
-            Session.Find(Ui + "OurGang/Gang/SpringPanel/Characters/Ooga").transform.localPosition = new Vector3(-10, 0, 0);
-            Session.Find(Ui + "OurGang/Gang/SpringPanel/Characters/Oozie").transform.localPosition = new Vector3(1, 0, 0);
-            game.Run("frames 1");
-            Assert.True(Shown("OurGang/Gang/OozieCharacter"));
+            var game = new Session().Run("click Panel OurGangButtonClickOnMainMenu", "drag SpringPanel -4");
+            Assert.True(Shown("OurGang/Gang/BoogyCharacter"));
             Assert.False(Shown("OurGang/Gang/OogaCharacter"));
             Assert.False(Shown("OurGang/Gang/MiddleYellowBar"));
-            Session.Get<SpringPanel>(Ui + "OurGang/Gang/SpringPanel").enabled = false;
-            game.Run("frames 1");
+            game.Run("wait 1");
             Assert.True(Shown("OurGang/Gang/MiddleYellowBar"));
+            game.Run("drag SpringPanel -4");
+            Assert.True(Shown("OurGang/Gang/OozieCharacter"));
+            Assert.False(Shown("OurGang/Gang/BoogyCharacter"));
         }
 
         [Fact]

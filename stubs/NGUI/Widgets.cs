@@ -1,5 +1,6 @@
 // Stand-in for the NGUI interface kit's widgets: MonoBehaviours that hold the state the scripts set
-// and read (text, sprite name, slider value, material). Nothing is drawn.
+// and read (text, sprite name, slider value, material), and a carousel's centring and spring. Nothing
+// is drawn.
 using UnityEngine;
 
 public class UILabel : MonoBehaviour
@@ -52,19 +53,32 @@ public class UIGrid : MonoBehaviour
     }
 }
 
-/// <summary>Reports which of its children stands nearest to its own position.</summary>
+/// <summary>Reports which of its children stands nearest to the view's centre.</summary>
 public class UICenterOnChild : MonoBehaviour
 {
+    /// <summary>The position of the scroll panel's parent, where the view is; the scroll panel is the
+    /// nearest object up the tree with a SpringPanel, and a drag moves it, not the view.</summary>
+    internal Vector3 ViewCentre
+    {
+        get
+        {
+            var panel = transform;
+            while (panel != null && panel.GetComponent<SpringPanel>() == null) panel = panel.parent;
+            return (panel != null && panel.parent != null ? panel.parent : transform).position;
+        }
+    }
+
     public GameObject centeredObject
     {
         get
         {
             GameObject nearest = null;
             float best = float.MaxValue;
+            var centre = ViewCentre;
             for (int i = 0; i < transform.childCount; i++)
             {
                 var child = transform.GetChild(i);
-                float distance = Vector3.Distance(child.position, transform.position);
+                float distance = Vector3.Distance(child.position, centre);
                 if (distance < best) { best = distance; nearest = child.gameObject; }
             }
             return nearest;
@@ -72,9 +86,25 @@ public class UICenterOnChild : MonoBehaviour
     }
 }
 
-/// <summary>Enabled while a scroll panel springs into place.</summary>
+/// <summary>Enabled after a drag: each frame moves its object (the scroll panel) towards the position
+/// that puts the centred child of its UICenterOnChild on the view's centre, and disables itself there.</summary>
 public class SpringPanel : MonoBehaviour
 {
+    public float strength = 10f;
+
+    void Update()
+    {
+        var center = GetComponentInChildren<UICenterOnChild>();
+        var child = center == null ? null : center.centeredObject;
+        var offset = child == null ? Vector3.zero : center.ViewCentre - child.transform.position;
+        offset.z = 0;
+        if (offset.magnitude < 0.01f)
+        {
+            transform.position += offset;
+            enabled = false;
+        }
+        else transform.position += offset * Mathf.Clamp01(strength * Engine.FrameTime);
+    }
 }
 
 public class SpringPosition : MonoBehaviour
