@@ -3,16 +3,13 @@ using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Tests.Session;
 
 namespace Tests
 {
     public class EconomyTests
     {
-        const string Ui = "UI Root/Panel/";
-
-        static bool Shown(string path) { return Session.Find(Ui + path).activeInHierarchy; }
         static NinjaJumpScript Ninja { get { return Session.Get<NinjaJumpScript>("MyPlayer/Kid"); } }
-        static MainScript Main { get { return Session.Get<MainScript>("GameManager"); } }
 
         static Session Run(Action prepare = null)
         {

@@ -5,18 +5,16 @@ using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Tests.Session;
 
 namespace Tests
 {
     public class FacebookTests : IDisposable
     {
-        const string Ui = "UI Root/Panel/";
         static readonly string Graph = Path.Combine(AppContext.BaseDirectory, "data", "graph.json");
 
         public FacebookTests() { Environment.SetEnvironmentVariable("FACEBOOK_GRAPH_FILE", Graph); }
         public void Dispose() { Environment.SetEnvironmentVariable("FACEBOOK_GRAPH_FILE", null); }
-
-        static bool Shown(string path) { return Session.Find(Ui + path).activeInHierarchy; }
 
         static string[] Rows(string grid)
         {

@@ -2,15 +2,12 @@
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Tests.Session;
 
 namespace Tests
 {
     public class MenuTests
     {
-        const string Ui = "UI Root/Panel/";
-
-        static bool Shown(string path) { return Session.Find(Ui + path).activeInHierarchy; }
-
         [Fact]
         public void EscapeAsksToQuitAndOnlyYesEndsTheSessionAndQuits()
         {

@@ -4,18 +4,15 @@ using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Tests.Session;
 
 namespace Tests
 {
     public class RunTests
     {
-        const string Ui = "UI Root/Panel/";
-
         static GameObject Kid { get { return Session.Find("MyPlayer/Kid"); } }
-        static MainScript Main { get { return Session.Get<MainScript>("GameManager"); } }
         static ScoreManagerScript Score { get { return Session.Get<ScoreManagerScript>("GameManager"); } }
         static NinjaJumpScript Ninja { get { return Kid.GetComponent<NinjaJumpScript>(); } }
-        static bool Shown(string path) { return Session.Find(Ui + path).activeInHierarchy; }
 
         /// <summary>A run after the tutorial, the kid on the left wall.</summary>
         static Session Play(Action prepare = null)
