@@ -221,7 +221,7 @@ namespace Example
                     spider.AddComponent<Animation>();
                     spider.AddComponent<SipderAnimationScript>();
                     spider.AddComponent<SpiderAnimControll>().animSpeed = 1;
-                    Hazard(spider, "SpiderCol", "Spider").layer = 0;
+                    Hazard(spider, "SpiderCol", "Spider", layer: 0);
                     Go("PlayerKill", spider);
                     var death = Go("SpiderDeath", spider);
                     death.AddComponent<PackedSprite>();
@@ -234,15 +234,14 @@ namespace Example
                     stacy.AddComponent<Animation>();
                     stacy.AddComponent<StacyAnimSpeed>();
                     stacy.AddComponent<StacyAnimationScript>();
-                    Hazard(stacy, "StacyCol", "stacy_collider").layer = 0;
-                    stacy.transform.Find("StacyCol").gameObject.AddComponent<StacyDeactivate>();
+                    Hazard(stacy, "StacyCol", "stacy_collider", layer: 0).AddComponent<StacyDeactivate>();
                     break;
                 case "crab":
                     var crab = Seen(Go("Crab", root));
                     crab.AddComponent<Animation>();
                     crab.AddComponent<CrabAnimScript>();
-                    Hazard(crab, "CrabHit", "CabyHitPlayer", -0.4f).layer = 0;
-                    Hazard(crab, "CrabBody", "crabparent_colider", 0.6f).layer = 0;
+                    Hazard(crab, "CrabHit", "CabyHitPlayer", -0.4f, layer: 0);
+                    Hazard(crab, "CrabBody", "crabparent_colider", 0.6f, layer: 0);
                     break;
                 case "shooter":
                     Seen(root).AddComponent<ActiveBullet>();
@@ -253,10 +252,11 @@ namespace Example
             return root;
         }
 
-        static GameObject Hazard(GameObject parent, string name, string tag, float y = 0)
+        /// <summary>A collider the kid answers: hazards on layer 9, which a shield ignores; enemies on the default layer.</summary>
+        static GameObject Hazard(GameObject parent, string name, string tag, float y = 0, int layer = 9)
         {
             var hazard = Go(name, parent, 0, y, true, tag);
-            hazard.layer = 9;
+            hazard.layer = layer;
             Box(hazard, 1.4f, 1);
             return hazard;
         }
