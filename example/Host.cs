@@ -75,9 +75,8 @@ namespace Example
         {
             Engine.Later(() =>
             {
-                var target = GameObject.Find(objectName);
-                if (target == null) Engine.Print("no active object " + objectName);
-                else target.SendMessage(method, SendMessageOptions.RequireReceiver);
+                var target = Active(objectName);
+                if (target != null) target.SendMessage(method, SendMessageOptions.RequireReceiver);
             });
             Engine.Step(1);
         }
@@ -85,14 +84,20 @@ namespace Example
         /// <summary>What an NGUI drag does on a scroll panel: moves it along x; as the finger lifts, its SpringPanel is enabled.</summary>
         static void Drag(string objectName, float dx)
         {
-            var panel = GameObject.Find(objectName);
-            if (panel == null) Engine.Print("no active object " + objectName);
-            else
+            var panel = Active(objectName);
+            if (panel != null)
             {
                 panel.transform.localPosition += new Vector3(dx, 0, 0);
                 panel.GetComponent<SpringPanel>().enabled = true;
             }
             Engine.Step(1);
+        }
+
+        static GameObject Active(string objectName)
+        {
+            var go = GameObject.Find(objectName);
+            if (go == null) Engine.Print("no active object " + objectName);
+            return go;
         }
 
         static void Show()
