@@ -17,7 +17,7 @@ using UnityEngine;
 public class FaceBookAPI : MonoBehaviour
 {
     /// <summary>
-    /// Every instance's Start adds SetUserView here before the singleton check, and
+    /// Every instance's Start adds SetUserView here, once, before the singleton check, and
     /// GetUserFBDataCallBack invokes it once profile fields are stored.
     /// </summary>
     public static FacebookMyData OnDataRecieved;
@@ -40,6 +40,7 @@ public class FaceBookAPI : MonoBehaviour
     // Use this for initialization
     void Start()
     {
+        OnDataRecieved -= SetUserView;
         OnDataRecieved += SetUserView;
         // Only the first instance becomes fbmanager and survives scene loads; later ones never
         // initialise the SDK.

@@ -55,7 +55,6 @@ public class GameOverScript : MonoBehaviour {
             else
             {
                 Debug.Log("Runs Here");
-                EtceteraAndroid.showAlert("No Internet Connection", "Connect to internet to see leaderboard", "OK");
                 ManageFBHUD(true);
             }
         }
@@ -128,7 +127,10 @@ public class GameOverScript : MonoBehaviour {
             _logInHUD.SetActive(false);
             _leaderBoardHUD.SetActive(true);
 
-            NGUIDebug.Log("Count" + friendsdata[0].name + string.Empty + friendsdata[0].score);
+            if (friendsdata.Count > 0)
+                NGUIDebug.Log("Count" + friendsdata[0].name + string.Empty + friendsdata[0].score);
+            for (int i = RootGrid.transform.childCount - 1; i >= 0; i--)
+                NGUITools.Destroy(RootGrid.transform.GetChild(i).gameObject);
 
             GameObject child = null;
             for (int i = 0; i < FaceBookAPI.fbmanager.FriendScoreDataList.Count; i++)
@@ -139,7 +141,7 @@ public class GameOverScript : MonoBehaviour {
                 UILabel label = child.transform.GetChild(0).GetComponent<UILabel>();
                 label.text = (i + 1).ToString();
                 UILabel name = child.transform.GetChild(1).GetComponent<UILabel>();
-                NGUIDebug.Log(friendsdata[i].name.Substring(0, 2));
+                NGUIDebug.Log(friendsdata[i].name.Substring(0, Mathf.Min(2, friendsdata[i].name.Length)));
                 if (friendsdata[i].name.Length >= 14)
                 {
                     name.text = friendsdata[i].name.Substring(0, 14);

@@ -53,7 +53,7 @@ public class GamePauseScript : MonoBehaviour
     {
         if (timer > 0)
         {
-            timer = timer - Time.unscaledTime;
+            timer = timer - Time.unscaledDeltaTime;
         }
         else
             if (startTimer)

@@ -1,8 +1,8 @@
 /*
  * Drives the friends leaderboard screen. Awake caches the tab button sprites and labels. Each
  * enable then shows either the login panel, or the loading panel plus a request for all friends
- * data, which comes back through SetFriendsData. That callback adds one row per friend under
- * RootGrid and starts a picture download for each row. The static high field points at the last
+ * data, which comes back through SetFriendsData. That callback replaces the rows under RootGrid
+ * with one row per friend and starts a picture download for each row. The static high field points at the last
  * instance that woke.
  */
 using UnityEngine;
@@ -222,7 +222,10 @@ public class HighScoreScript : MonoBehaviour
 		FBLeaderBoardHUD.SetActive (true);
 		loadingHUD.SetActive (false);
 		FBLoginHUD.SetActive (false);
-		Debug.Log ("Count" + friendsdata[0].name + string.Empty + friendsdata[0].score);
+		if (friendsdata.Count > 0)
+			Debug.Log ("Count" + friendsdata[0].name + string.Empty + friendsdata[0].score);
+		for (int i = RootGrid.transform.childCount - 1; i >= 0; i--)
+			NGUITools.Destroy (RootGrid.transform.GetChild (i).gameObject);
 		GameObject grid = null;
 		for (int i = 0; i < FaceBookAPI.fbmanager.FriendScoreDataList.Count; i++) {
 			grid = NGUITools.AddChild (RootGrid, prefab);
@@ -233,7 +236,7 @@ public class HighScoreScript : MonoBehaviour
 			// be in score order.
 			rank.text = (i + 1).ToString ();
 			UILabel name = grid.transform.GetChild (1).GetComponent<UILabel> ();
-			NGUIDebug.Log (friendsdata[i].name.Substring (0, 2));
+			NGUIDebug.Log (friendsdata[i].name.Substring (0, Mathf.Min (2, friendsdata[i].name.Length)));
 			// Names are cut to 14 characters; a 20-character name shows only its first 14.
 			if (friendsdata[i].name.Length >= 14) {
 				name.text = friendsdata [i].name.Substring (0, 14);

@@ -213,6 +213,7 @@ public class MissionManageMent : MonoBehaviour {
 
 				ninjaJumpScriptReff.BranchCount = 0;
 				ninjaJumpScriptReff.SpiderCount = 0;
+				ninjaJumpScriptReff.KillAntCount = 0;
 
 				if(PlayerPrefs.GetInt("SpendCoin") == 0)
 				{

@@ -649,7 +649,6 @@ public class NinjaJumpScript : MonoBehaviour
 				if(_kid.animation.IsPlaying("RunRefine") && !activeShild && !activeRocket)
 				{
 					CheckSavekeyForGameOver();
-					PlayPlayerDeathAnim();
 				}
 				break;
 			case "EmptyCol":
@@ -791,9 +790,11 @@ public class NinjaJumpScript : MonoBehaviour
 	GameObject candygrabGO()
 	{
 		int i = Random.Range(0,candyGrabAnimGO.Length);
+		int start = i;
 		while (candyGrabAnimGO[i].active == true)
 		{
-			i = Random.Range(0,candyGrabAnimGO.Length);
+			i = (i + 1) % candyGrabAnimGO.Length;
+			if (i == start) break;
 		}
 		
 		return candyGrabAnimGO[i];

@@ -144,13 +144,13 @@ public class ObstacleSpawnNew : MonoBehaviour {
         {
 			targetGo.transform.position = new Vector3(obstaclePosArray[0].position.x, spawnPoint.position.y, obstaclePosArray[0].position.z);
 			
-            targetGo.transform.localScale = new Vector3(targetGo.transform.localScale.x, targetGo.transform.localScale.y,  targetGo.transform.localScale.z);
+            targetGo.transform.localScale = new Vector3(Mathf.Abs(targetGo.transform.localScale.x), targetGo.transform.localScale.y,  targetGo.transform.localScale.z);
         }
         else if (selectSide == 1)
         {
 			targetGo.transform.position = new Vector3(obstaclePosArray[1].position.x, spawnPoint.position.y, obstaclePosArray[1].position.z);
 		
-            targetGo.transform.localScale = new Vector3(targetGo.transform.localScale.x * -1, targetGo.transform.localScale.y, targetGo.transform.localScale.z);
+            targetGo.transform.localScale = new Vector3(Mathf.Abs(targetGo.transform.localScale.x) * -1, targetGo.transform.localScale.y, targetGo.transform.localScale.z);
         }
     }
 

@@ -31,7 +31,7 @@ public class SelectObstacleFromPool : MonoBehaviour
 
 	private GameObject[] AiArrayThird = new GameObject[17];
 	
-	private GameObject[] AiArrayFourt = new GameObject[25];
+	private GameObject[] AiArrayFourt = new GameObject[26];
 	
 	private GameObject[] AiArrayFifth = new GameObject[16];
 
@@ -258,7 +258,7 @@ public class SelectObstacleFromPool : MonoBehaviour
 			AiArrayFourt[22] = Instantiate(AllObstacle[15], transform.position, AllObstacle[15].transform.rotation) as GameObject;
 			AiArrayFourt[23] = Instantiate(AllObstacle[13], transform.position, AllObstacle[13].transform.rotation) as GameObject;
 			AiArrayFourt[24] = Instantiate(AllObstacle[14], transform.position, AllObstacle[14].transform.rotation) as GameObject;
-			AiArrayFourt[24] = Instantiate(AllObstacle[16], transform.position, AllObstacle[16].transform.rotation) as GameObject;
+			AiArrayFourt[25] = Instantiate(AllObstacle[16], transform.position, AllObstacle[16].transform.rotation) as GameObject;
 
 		}
 
@@ -287,7 +287,7 @@ public class SelectObstacleFromPool : MonoBehaviour
 			AiArrayFifth[9] = Instantiate(AllObstacle[9], transform.position, AllObstacle[9].transform.rotation) as GameObject;
 			AiArrayFifth[10] = Instantiate(AllObstacle[10], transform.position, AllObstacle[10].transform.rotation) as GameObject;
 			AiArrayFifth[11] = Instantiate(AllObstacle[11], transform.position, AllObstacle[11].transform.rotation) as GameObject;
-			AiArrayFifth[12] = Instantiate(AllObstacle[12], transform.position, AllObstacle[11].transform.rotation) as GameObject;
+			AiArrayFifth[12] = Instantiate(AllObstacle[12], transform.position, AllObstacle[12].transform.rotation) as GameObject;
 			AiArrayFifth[13] = Instantiate(AllObstacle[13], transform.position, AllObstacle[13].transform.rotation) as GameObject;
 			AiArrayFifth[14] = Instantiate(AllObstacle[14], transform.position, AllObstacle[14].transform.rotation) as GameObject;
 			AiArrayFifth[15] = Instantiate(AllObstacle[15], transform.position, AllObstacle[15].transform.rotation) as GameObject;

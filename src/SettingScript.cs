@@ -87,7 +87,7 @@ public class SettingScript :
 	void Update () 
 	{
 		if (timer > 0) {
-			timer -= Time.unscaledTime;
+			timer -= Time.unscaledDeltaTime;
 		} else {
 			if(startTimer)
 			{

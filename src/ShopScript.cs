@@ -147,9 +147,12 @@ public class ShopScript : MonoBehaviour
     GetCandiesButtonSprite.spriteName="get-coin";
     StoreButtonSprite.spriteName="store";
 
-    // Resets the scroll to the saved start; this tab leaves any SpringPosition on the grid
-    // enabled.
+    // Resets the scroll to the saved start and, as the other tabs do, stops any SpringPosition
+    // that would keep moving the grid.
     StoreGrid.transform.localPosition = StoreGridPosition;
+		if (StoreGrid.GetComponent<SpringPosition>()) {
+			StoreGrid.GetComponent<SpringPosition>().enabled=false;
+		}
 		// One color tag marks the selected tab label and the other marks the rest, so each tab
 		// method sets all three labels.
 		PowerupsLabel.text="[aa980a]Power\nups[-]";

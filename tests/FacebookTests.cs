@@ -23,7 +23,7 @@ namespace Tests
                 .Select(r => r.GetChild(0).GetComponent<UILabel>().text + " " + r.GetChild(1).GetComponent<UILabel>().text + " " + r.GetChild(2).GetComponent<UILabel>().text).ToArray();
         }
 
-        static readonly string[] Ranked = { "1 Christopher Co 4200", "2 Dee 1500", "3 Bob 900" };
+        static readonly string[] Ranked = { "1 Christopher Co 4200", "2 D 1500", "3 Bob 900" };
 
         [Fact]
         public void SigningInFromTheHighScorePanelStoresTheProfilePostsTheScoreAndListsFriends()
@@ -65,6 +65,8 @@ namespace Tests
             Assert.True(Shown("GameOver/LogInHUD"));
             game.Run("click GameOver OnFBLoginClicked", "frames 6");
             Assert.Equal(Ranked, Rows("GameOver/LeaderBoardHUD/RootGrid"));
+            game.Run("click GameOver OnFBLoginClicked", "frames 6");
+            Assert.Equal(Ranked, Rows("GameOver/LeaderBoardHUD/RootGrid"));
             Assert.True(Shown("GameOver/FacebookShare"));
             Assert.False(Shown("GameOver/LogInHUD"));
             game.Run("click GameOver DisplayGlobalScoreHUD");
@@ -87,7 +89,7 @@ namespace Tests
             game.Run("frames 4");
             Assert.Equal(Ranked, Rows("HighScorePanel/FaceBookScoreHUD/FBLeaderBoardHUD/RootGrid"));
             game.Run("click HighScorePanel OnFBLoginClicked", "frames 6");
-            Assert.Equal(6, Rows("HighScorePanel/FaceBookScoreHUD/FBLeaderBoardHUD/RootGrid").Length);
+            Assert.Equal(Ranked, Rows("HighScorePanel/FaceBookScoreHUD/FBLeaderBoardHUD/RootGrid"));
         }
 
         [Fact]
@@ -98,6 +100,32 @@ namespace Tests
             Assert.Contains("alert: No Internet Connection | Connect to internet to see leaderboard | OK", game.Lines);
             Assert.True(Shown("HighScorePanel/FaceBookScoreHUD/FBLoginHUD"));
             Assert.False(Shown("HighScorePanel/Loading"));
+        }
+
+        [Theory]
+        [InlineData(false, 1)]
+        [InlineData(true, 0)]
+        public void TheGameOverHudShowsTheLoginOfflineOrSignedOutAndAlertsOnlyOffline(bool online, int alerts)
+        {
+            Environment.SetEnvironmentVariable("FACEBOOK_GRAPH_FILE", null);
+            var game = new Session(true, () => { PlayerPrefs.SetInt("TutorailCompleted", 1); PlayerPrefs.SetInt("IsFBLoggedIn", 1); });
+            game.Run("click Panel PlayButtonClickOnMainMenu", "wait 1", online ? "network on" : "network off");
+            Session.Get<NinjaJumpScript>("MyPlayer/Kid").PlayPlayerDeathAnim();
+            game.Run("wait 2.2");
+            Assert.True(Shown("GameOver/LogInHUD"));
+            Assert.Equal(alerts, game.Lines.Count(l => l.StartsWith("alert: No Internet Connection")));
+        }
+
+        [Fact]
+        public void AnEmptyFriendsListShowsAnEmptyLeaderboard()
+        {
+            string graph = Path.Combine(Path.GetTempPath(), "empty-friends.json");
+            File.WriteAllText(graph, File.ReadAllText(Graph).Split("\"friends\"")[0] + "\"friends\": [] }");
+            Environment.SetEnvironmentVariable("FACEBOOK_GRAPH_FILE", graph);
+            var game = new Session().Run("click Panel HighScoreButtonClickOnMainMenu", "click HighScorePanel DisplayFacebookScoreHUD", "click HighScorePanel OnFBLoginClicked", "frames 6");
+            Assert.True(Shown("HighScorePanel/FaceBookScoreHUD/FBLeaderBoardHUD"));
+            Assert.Empty(Rows("HighScorePanel/FaceBookScoreHUD/FBLeaderBoardHUD/RootGrid"));
+            Assert.Empty(game.Errors);
         }
 
         [Fact]

@@ -184,6 +184,17 @@ namespace Tests
         }
 
         [Fact]
+        public void AnObstacleSwitchedOffMirroredFacesItsNewWall()
+        {
+            Play();
+            Session.Get<SelectObstacleFromPool>("GameManager").AiSec();
+            var crab = Engine.SceneObjects(false).First(g => g.name == "CrabObstacle(Clone)");
+            crab.transform.localScale = new Vector3(-1, 1, 1);
+            Session.Find("GameManager").SendMessage("SetOrientation", crab);
+            Assert.Equal(crab.transform.position.x > 0, crab.transform.localScale.x < 0);
+        }
+
+        [Fact]
         public void WhatFallsBelowTheCameraIsPutBackAndPassesAreCounted()
         {
             var game = Play();
@@ -298,6 +309,21 @@ namespace Tests
             game.Run("wait 1");
             Assert.False(bullet.activeSelf);
         }
+
+        [Fact]
+        public void ABulletHittingTheRunningKidPausesForSaveMe()
+        {
+            var game = Play();
+            Session.Get<SelectObstacleFromPool>("GameManager").AiSec();
+            Place("ShooterObstacle(Clone)", -3, 12);
+            game.Run("frames 2");
+            Engine.ActiveObjects().Single(g => g.name == "Bullet").transform.position = Kid.transform.position;
+            game.Run("frames 2");
+            Assert.Equal(GameState.GamePause, Main.gameState);
+            game.Run("wait 1");
+            Assert.True(Shown("SaveMe"));
+            Assert.Equal(GameState.GamePause, Main.gameState);
+        }
     
         static System.Collections.Generic.List<GameObject> Pool()
         {
@@ -364,6 +390,16 @@ namespace Tests
             Assert.Equal(5, Score.coins);
             Assert.False(pattern.transform.GetChild(1).gameObject.activeSelf);
             Assert.True(pattern.transform.GetChild(4).gameObject.activeSelf);
+        }
+
+        [Fact]
+        public void ACandyTouchedWhileEveryGrabEffectPlaysReusesOne()
+        {
+            var game = Play();
+            foreach (var effect in Ninja.candyGrabAnimGO) effect.SetActive(true);
+            Place("CandyPattern0", 0, 0);
+            Assert.True(System.Threading.Tasks.Task.Run(() => game.Run("frames 2")).Wait(10000));
+            Assert.Equal(1, Score.coins);
         }
 
         [Theory]

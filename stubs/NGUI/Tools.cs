@@ -1,4 +1,4 @@
-// Stand-in for the NGUI interface kit's helpers: TweenPosition, NGUITools.AddChild, NGUIDebug.Log.
+// Stand-in for the NGUI interface kit's helpers: TweenPosition, NGUITools.AddChild and Destroy, NGUIDebug.Log.
 using UnityEngine;
 
 /// <summary>Moves its object's local position to a target over a duration of unscaled time.</summary>
@@ -42,6 +42,14 @@ public static class NGUITools
         child.transform.localScale = Vector3.one;
         child.layer = parent.layer;
         return child;
+    }
+
+    /// <summary>Takes the object out of its parent at once, then destroys it at the end of the frame.</summary>
+    public static void Destroy(Object obj)
+    {
+        var go = obj as GameObject;
+        if (go != null) go.transform.parent = null;
+        Object.Destroy(obj);
     }
 }
 

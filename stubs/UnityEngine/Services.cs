@@ -53,6 +53,7 @@ namespace UnityEngine
 
         public static float time { get { return (float)now; } }
         public static float unscaledTime { get { return (float)unscaledNow; } }
+        public static float unscaledDeltaTime { get { return Engine.FrameTime; } }
         public static float timeSinceLevelLoad { get { return (float)sinceLoad; } }
         public static float deltaTime { get { return frameDelta; } }
         public static float smoothDeltaTime { get { return frameDelta; } }
