@@ -2,8 +2,8 @@
  * Drives the friends leaderboard screen. Awake caches the tab button sprites and labels. Each
  * enable then shows either the login panel, or the loading panel plus a request for all friends
  * data, which comes back through SetFriendsData. That callback replaces the rows under RootGrid
- * with one row per friend and starts a picture download for each row. The static high field points at the last
- * instance that woke.
+ * with one row per friend and starts a picture download for each row. The static high field
+ * points at the last instance that woke.
  */
 using UnityEngine;
 using System.Collections;
