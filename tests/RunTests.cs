@@ -294,14 +294,20 @@ namespace Tests
             Assert.False(ants.transform.Find("EnemyAnt1/Ant/BackCollider").gameObject.activeSelf);
         }
 
+        /// <summary>The bullet that a shooter of the second set, placed above the kid, fires as it comes into view.</summary>
+        static GameObject Shot(Session game)
+        {
+            Session.Get<SelectObstacleFromPool>("GameManager").AiSec();
+            Place("ShooterObstacle(Clone)", -3, 12);
+            game.Run("frames 2");
+            return Engine.ActiveObjects().Single(g => g.name == "Bullet");
+        }
+
         [Fact]
         public void AShooterFiresABulletWhenItComesIntoView()
         {
             var game = Play();
-            Session.Get<SelectObstacleFromPool>("GameManager").AiSec();
-            Place("ShooterObstacle(Clone)", -3, 12);
-            game.Run("frames 2");
-            var bullet = Engine.ActiveObjects().Single(g => g.name == "Bullet");
+            var bullet = Shot(game);
             Assert.Equal(1, bullet.GetComponent<BulletFireScript>().bulletDir);
             float x = bullet.transform.position.x;
             game.Run("frames 10");
@@ -314,10 +320,7 @@ namespace Tests
         public void ABulletHittingTheRunningKidPausesForSaveMe()
         {
             var game = Play();
-            Session.Get<SelectObstacleFromPool>("GameManager").AiSec();
-            Place("ShooterObstacle(Clone)", -3, 12);
-            game.Run("frames 2");
-            Engine.ActiveObjects().Single(g => g.name == "Bullet").transform.position = Kid.transform.position;
+            Shot(game).transform.position = Kid.transform.position;
             game.Run("frames 2");
             Assert.Equal(GameState.GamePause, Main.gameState);
             game.Run("wait 1");
