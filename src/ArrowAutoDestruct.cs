@@ -6,7 +6,7 @@ using UnityEngine;
 
 public class ArrowAutoDestruct : MonoBehaviour 
 {
-	private bool enabled = false;
+	private bool wasVisible = false;
 	ClickManager ClickManagerRef;
 	ObstacleSpawnNew obstacleScriptReff ;
 	void Awake()
@@ -16,14 +16,14 @@ public class ArrowAutoDestruct : MonoBehaviour
 	}
 	void OnBecameVisible()
 	{
-		enabled = true;
+		wasVisible = true;
 		Time.timeScale=0.5f;
 
 	}
 	void OnBecameInvisible() {
   		Time.timeScale=1;
-  		if (enabled) {
-     	enabled = false;
+  		if (wasVisible) {
+     	wasVisible = false;
 
 		// Counter values 1 through 7 all close the tutorial HUD; any other value leaves it as it
 		// is.

@@ -6,7 +6,7 @@ public class PowerDeactiveScript : MonoBehaviour {
     private PowerUpGenerationNew powerupgenerationScriptReff;
     private MainScript mainScriptReff;
 
-    private bool enabled;
+    private bool wasVisible;
    
 	public GameObject rocketBone;
 	
@@ -20,20 +20,20 @@ public class PowerDeactiveScript : MonoBehaviour {
     {
         powerupgenerationScriptReff = GameObject.Find("GameManager").GetComponent<PowerUpGenerationNew>();
         mainScriptReff = GameObject.Find("GameManager").GetComponent<MainScript>();
-        enabled = false;
+        wasVisible = false;
     }
     void OnDisable()
     {
-        enabled = false;
+        wasVisible = false;
     }
     void OnBecameVisible()
     {
-        enabled = true;
+        wasVisible = true;
     }
 
     void OnBecameInvisible()
     {
-        if (enabled)
+        if (wasVisible)
         {
             if (mainScriptReff.gameState == GameState.GameRunning)
             {
@@ -41,7 +41,7 @@ public class PowerDeactiveScript : MonoBehaviour {
             }
             if (transform.parent.gameObject.active)
             {
-                enabled = false;
+                wasVisible = false;
                 Invoke("DeactivatePower", 4);
             }
         }

@@ -10,7 +10,7 @@ public class SpiderDeathScript : MonoBehaviour
 	/// <summary>
 	/// Set by DeathAnim; nothing here clears it, so the position hold lasts once started.
 	/// </summary>
-	private bool test;
+	private bool dying;
 	MainScript mainScriptreff;
 	// Use this for initialization
 	void Start () 
@@ -23,7 +23,7 @@ public class SpiderDeathScript : MonoBehaviour
 	// Update is called once per frame
 	void Update () 
 	{
-		if(test)
+		if(dying)
 		{
 			if(mainScriptreff.gameState == GameState.GameRunning)
 			{
@@ -38,7 +38,7 @@ public class SpiderDeathScript : MonoBehaviour
 		SpiderPackedSprite.PlayAnim(1);
 	
 		animation.Play("spiderdeath");
-		test=true;
+		dying=true;
 	}
 	void DeactivateSpider()
 	{
