@@ -238,7 +238,7 @@ public class FaceBookAPI : MonoBehaviour
         {
             // The saved "SCORE" value is sent as a string parameter, and the response is only
             // logged.
-            var invitableFriendsQueryParams = new Dictionary<string, string>
+            var scoreParams = new Dictionary<string, string>
 			{
 				{ "score", PlayerPrefs.GetInt("SCORE").ToString() }
 			};
@@ -250,7 +250,7 @@ public class FaceBookAPI : MonoBehaviour
                 {
                     Debug.Log("Result: " + r.Text);
                 },
-                invitableFriendsQueryParams
+                scoreParams
             );
             PlayerPrefs.SetInt("IsLoggedIn",1);
         }

@@ -34,7 +34,7 @@ public class GamePlayScript : MonoBehaviour
         if (CountDownScript.IsCountdownCompleted == false && PlayerPrefs.GetInt("SpecialPowerupCount") > 0 && PlayerPrefs.GetInt("EnableSpacialPower") == 1)
         {
             Time.timeScale = 1;
-            obstacleSpawnNewScripReff.TutorailCounter = 8;
+            obstacleSpawnNewScripReff.TutorailHudCounter = 8;
             PowerupGenerationScriptRef.SpacialMagnetPower();
 
             int powerCount = PlayerPrefs.GetInt("SpecialPowerupCount") - 1;
@@ -47,7 +47,7 @@ public class GamePlayScript : MonoBehaviour
         if (CountDownScript.IsCountdownCompleted == false && PlayerPrefs.GetInt("SpecialPowerupCount") > 0 && PlayerPrefs.GetInt("EnableSpacialPower") == 1)
         {
             Time.timeScale = 1;
-            obstacleSpawnNewScripReff.TutorailCounter = 8;
+            obstacleSpawnNewScripReff.TutorailHudCounter = 8;
 
             if (!NinjaJumpScriptRef.ActiveRocket)
             {
@@ -71,7 +71,7 @@ public class GamePlayScript : MonoBehaviour
             for (int i = 0; i < rockets.Length; i++)
             {
 
-                if ((rockets[i].activeInHierarchy) && (rockets[i].transform.parent).name.ToString() == "MyPlayer")
+                if ((rockets[i].activeInHierarchy) && rockets[i].transform.parent.name == "MyPlayer")
                 {
                     isRocketWith = false;
                     break;
@@ -80,7 +80,7 @@ public class GamePlayScript : MonoBehaviour
             if (CountDownScript.IsCountdownCompleted == false && isRocketWith && PlayerPrefs.GetInt("SpecialPowerupCount") > 0 && PlayerPrefs.GetInt("EnableSpacialPower") == 1)
             {
             Time.timeScale = 1;
-            obstacleSpawnNewScripReff.TutorailCounter = 8;
+            obstacleSpawnNewScripReff.TutorailHudCounter = 8;
             if (!NinjaJumpScriptRef.ActiveShild)
             {
                 PowerupGenerationScriptRef.SpacialBoostPower();

@@ -226,16 +226,16 @@ public class HighScoreScript : MonoBehaviour
 			Debug.Log ("Count" + friendsdata[0].name + string.Empty + friendsdata[0].score);
 		for (int i = RootGrid.transform.childCount - 1; i >= 0; i--)
 			NGUITools.Destroy (RootGrid.transform.GetChild (i).gameObject);
-		GameObject grid = null;
+		GameObject child = null;
 		for (int i = 0; i < FaceBookAPI.fbmanager.FriendScoreDataList.Count; i++) {
-			grid = NGUITools.AddChild (RootGrid, prefab);
-			grid.name = i.ToString ();
+			child = NGUITools.AddChild (RootGrid, prefab);
+			child.name = i.ToString ();
 			RootGrid.GetComponent<UIGrid> ().Reposition ();
-			UILabel rank = grid.transform.GetChild (0).GetComponent<UILabel> ();
+			UILabel rank = child.transform.GetChild (0).GetComponent<UILabel> ();
 			// Rank is list position plus one, so the third entry shows 3 and the list must already
 			// be in score order.
 			rank.text = (i + 1).ToString ();
-			UILabel name = grid.transform.GetChild (1).GetComponent<UILabel> ();
+			UILabel name = child.transform.GetChild (1).GetComponent<UILabel> ();
 			NGUIDebug.Log (friendsdata[i].name.Substring (0, Mathf.Min (2, friendsdata[i].name.Length)));
 			// Names are cut to 14 characters; a 20-character name shows only its first 14.
 			if (friendsdata[i].name.Length >= 14) {
@@ -244,10 +244,10 @@ public class HighScoreScript : MonoBehaviour
 				name.text = friendsdata [i].name;
 			}
 			NGUIDebug.Log ("Count" + name.text.Length);
-			UILabel score = grid.transform.GetChild (2).GetComponent<UILabel> ();
+			UILabel score = child.transform.GetChild (2).GetComponent<UILabel> ();
 			score.text = friendsdata [i].score.ToString ();
 			string picture = "https://graph.facebook.com/" + friendsdata[i].userid + "/picture";
-			StartCoroutine (SetFriendsPicture (grid, picture));
+			StartCoroutine (SetFriendsPicture (child, picture));
 
 		}
 	}

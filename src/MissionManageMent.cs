@@ -14,8 +14,8 @@ public class MissionManageMent : MonoBehaviour {
 
 	public List<UserProperty> FriendList = new List<UserProperty>();
 
-	int coinM = 0;
-	float scoreM = 0;
+	int coinTarget = 0;
+	float scoreTarget = 0;
 	private NinjaJumpScript ninjaJumpScriptReff;
 	ScoreManagerScript scoreManagerScriptReff;
 	ManageDailyMissions manageDailyMissionsScriptReff;
@@ -125,7 +125,7 @@ public class MissionManageMent : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		if(scoreManagerScriptReff.ScoreOrignal >= scoreM && PlayerPrefs.GetInt("DistanceMissionComplete") == 1)
+		if(scoreManagerScriptReff.ScoreOrignal >= scoreTarget && PlayerPrefs.GetInt("DistanceMissionComplete") == 1)
 		{
 			CheckMission();
 			PlayerPrefs.SetInt("DistanceMissionComplete",2);
@@ -171,7 +171,7 @@ public class MissionManageMent : MonoBehaviour {
 			case 0:
 
 				ninjaJumpScriptReff.SpiderCount = 0;
-				coinM = 100 + scoreManagerScriptReff.coins;
+				coinTarget = 100 + scoreManagerScriptReff.coins;
 				ninjaJumpScriptReff.PlayerJumpCount = 0;
 
 				remainingCoin = 100;
@@ -191,7 +191,7 @@ public class MissionManageMent : MonoBehaviour {
 
 				ninjaJumpScriptReff.SpiderCount = 0;
 
-				coinM = 200 + scoreManagerScriptReff.coins;
+				coinTarget = 200 + scoreManagerScriptReff.coins;
 				ninjaJumpScriptReff.SnakeCount = 0;
 
 				remainingCoin = 200;
@@ -237,10 +237,10 @@ public class MissionManageMent : MonoBehaviour {
 
 			case 3:
 
-				coinM = 700 + scoreManagerScriptReff.coins;
+				coinTarget = 700 + scoreManagerScriptReff.coins;
 
 				ninjaJumpScriptReff.KillAntCount = 0;
-				scoreM = 2000 + scoreManagerScriptReff.score;
+				scoreTarget = 2000 + scoreManagerScriptReff.score;
 
 				remainingAnt = 10;
 				remainingCoin = 700;
@@ -259,7 +259,7 @@ public class MissionManageMent : MonoBehaviour {
 			
 			case 4:
 				
-				coinM = 1000 + scoreManagerScriptReff.coins;
+				coinTarget = 1000 + scoreManagerScriptReff.coins;
 				remainingCoin = 1000;
 				FirstMissionLabel.text = "Collect 1000 Candies";
 				SecondMissionLabel.text = "Complete Daily Challenge";
@@ -293,8 +293,8 @@ public class MissionManageMent : MonoBehaviour {
 				
 				ninjaJumpScriptReff.MagnetPowerCount = 0;
 
-				coinM = 1200 + scoreManagerScriptReff.coins;
-				scoreM = 3000 + scoreManagerScriptReff.score;
+				coinTarget = 1200 + scoreManagerScriptReff.coins;
+				scoreTarget = 3000 + scoreManagerScriptReff.score;
 				PlayerPrefs.SetInt("DistanceMissionComplete",1);
 
 
@@ -335,7 +335,7 @@ public class MissionManageMent : MonoBehaviour {
 			case 8:				
 				ninjaJumpScriptReff.MagnetPowerCount = 0 ;
 
-				coinM = 2000 + scoreManagerScriptReff.coins;
+				coinTarget = 2000 + scoreManagerScriptReff.coins;
 				
 				if(PlayerPrefs.GetInt("SpendCoin") == 0)
 				{
@@ -391,7 +391,7 @@ public class MissionManageMent : MonoBehaviour {
 			case 0:				
 				if(PlayerPrefs.GetInt("FirstSubMission") == 0)
 				{
-					remainingCoin = coinM - scoreManagerScriptReff.coins;
+					remainingCoin = coinTarget - scoreManagerScriptReff.coins;
 					if(remainingCoin > 0)
 					{
 						FirstMissionGamePauseLabel.text = "Collect 100 Candies. [b1d968]"+remainingCoin+ " Left[-]";
@@ -413,7 +413,7 @@ public class MissionManageMent : MonoBehaviour {
 					ThirdMissionGamePauseLabel.text = "Kill 3 Spiders. [b1d968]"+remainingSpider+ " Left[-]";
 				}
 
-				if(scoreManagerScriptReff.coins >= coinM&& PlayerPrefs.GetInt("FirstSubMission") == 0)
+				if(scoreManagerScriptReff.coins >= coinTarget&& PlayerPrefs.GetInt("FirstSubMission") == 0)
 				{
 					PlayerPrefs.SetInt("FirstSubMission",1);
 
@@ -451,7 +451,7 @@ public class MissionManageMent : MonoBehaviour {
 			case 1:				
 				if(PlayerPrefs.GetInt("FirstSubMission") == 0)
 				{
-					remainingCoin = coinM - scoreManagerScriptReff.coins;
+					remainingCoin = coinTarget - scoreManagerScriptReff.coins;
 					if(remainingCoin > 0)
 					{
 						FirstMissionGamePauseLabel.text = "Collect 200 Candies. [b1d968]"+remainingCoin+ " Left[-]";
@@ -474,7 +474,7 @@ public class MissionManageMent : MonoBehaviour {
 					ThirdMissionGamePauseLabel.text = "Kill 5 Spiders. [b1d968]"+remainingSpider+ " Left[-]";
 				}
 				
-				if(scoreManagerScriptReff.coins >= coinM&& PlayerPrefs.GetInt("FirstSubMission") == 0)
+				if(scoreManagerScriptReff.coins >= coinTarget&& PlayerPrefs.GetInt("FirstSubMission") == 0)
 				{
 					PlayerPrefs.SetInt("FirstSubMission",1);
 
@@ -569,7 +569,7 @@ public class MissionManageMent : MonoBehaviour {
 				
 				if(PlayerPrefs.GetInt("SecSubMission") == 0)
 				{
-					remainingCoin = coinM - scoreManagerScriptReff.coins;
+					remainingCoin = coinTarget - scoreManagerScriptReff.coins;
 
 					if(remainingCoin > 0)
 					{
@@ -583,7 +583,7 @@ public class MissionManageMent : MonoBehaviour {
 
 				if(remainingDistance > 0 && PlayerPrefs.GetInt("ThirdSubMission") == 0)
 				{
-					remainingDistance = (int)(scoreM - scoreManagerScriptReff.score);
+					remainingDistance = (int)(scoreTarget - scoreManagerScriptReff.score);
 					ThirdMissionGamePauseLabel.text = "Score 2000 distance. [b1d968]"+remainingDistance+ " Left[-]";
 				}
 
@@ -597,7 +597,7 @@ public class MissionManageMent : MonoBehaviour {
 					StartCoroutine(TweenDownSubMissionFirstHUD("Kill 10 Ant","TokenNotificationCompleted"));
 				}
 				
-				if(scoreManagerScriptReff.coins >= coinM && PlayerPrefs.GetInt("SecSubMission") == 0)
+				if(scoreManagerScriptReff.coins >= coinTarget && PlayerPrefs.GetInt("SecSubMission") == 0)
 				{
 					PlayerPrefs.SetInt("SecSubMission",1);
 					
@@ -607,7 +607,7 @@ public class MissionManageMent : MonoBehaviour {
 					StartCoroutine(TweenDownSubMissionSecondHUD("Collect 700 Candies","TokenNotificationCompleted"));
 				}
 				
-				if(scoreManagerScriptReff.ScoreOrignal >= scoreM && PlayerPrefs.GetInt("ThirdSubMission") == 0)
+				if(scoreManagerScriptReff.ScoreOrignal >= scoreTarget && PlayerPrefs.GetInt("ThirdSubMission") == 0)
 				{
 					PlayerPrefs.SetInt("ThirdSubMission",1);
 					
@@ -624,7 +624,7 @@ public class MissionManageMent : MonoBehaviour {
 				Debug.Log("ThirdSubMission = " +PlayerPrefs.GetInt("ThirdSubMission"));
 				if(PlayerPrefs.GetInt("FirstSubMission") == 0)
 				{
-					remainingCoin = coinM - scoreManagerScriptReff.coins;
+					remainingCoin = coinTarget - scoreManagerScriptReff.coins;
 					if(remainingCoin > 0)
 					{
 						FirstMissionGamePauseLabel.text = "Collect 1000 Candies. [b1d968]"+remainingCoin+ " Left[-]";
@@ -643,7 +643,7 @@ public class MissionManageMent : MonoBehaviour {
 					ThirdMissionGamePauseLabel.text = "Beat Atleast one of Your Friend";
 				}
 				
-				if(scoreManagerScriptReff.coins >= coinM && PlayerPrefs.GetInt("FirstSubMission") == 0)
+				if(scoreManagerScriptReff.coins >= coinTarget && PlayerPrefs.GetInt("FirstSubMission") == 0)
 				{
 					PlayerPrefs.SetInt("FirstSubMission",1);
 					
@@ -737,13 +737,13 @@ public class MissionManageMent : MonoBehaviour {
 				
 				if(remainingDistance > 0 && PlayerPrefs.GetInt("FirstSubMission") == 0)
 				{
-					remainingDistance = (int)(scoreM - scoreManagerScriptReff.score);
+					remainingDistance = (int)(scoreTarget - scoreManagerScriptReff.score);
 					FirstMissionGamePauseLabel.text = "Cover 3000 Distance. [b1d968]"+remainingDistance+ " Left[-]";
 				}
 				
 				if(PlayerPrefs.GetInt("SecSubMission") == 0)
 				{
-					remainingCoin = coinM - scoreManagerScriptReff.coins;
+					remainingCoin = coinTarget - scoreManagerScriptReff.coins;
 					
 					if(remainingCoin > 0)
 					{
@@ -761,7 +761,7 @@ public class MissionManageMent : MonoBehaviour {
 					ThirdMissionGamePauseLabel.text = "Get 3 Magnet Powers. [b1d968]"+powerRemaining+ " Left[-]";
 				}
 
-				if(scoreManagerScriptReff.ScoreOrignal >= scoreM && PlayerPrefs.GetInt("FirstSubMission") == 0)
+				if(scoreManagerScriptReff.ScoreOrignal >= scoreTarget && PlayerPrefs.GetInt("FirstSubMission") == 0)
 				{
 					PlayerPrefs.SetInt("FirstSubMission",1);
 					
@@ -771,7 +771,7 @@ public class MissionManageMent : MonoBehaviour {
 					StartCoroutine(TweenDownSubMissionFirstHUD("Cover 3000 Distance","TokenNotificationCompleted"));
 				}
 				
-				if(scoreManagerScriptReff.coins >= coinM && PlayerPrefs.GetInt("SecSubMission") == 0)
+				if(scoreManagerScriptReff.coins >= coinTarget && PlayerPrefs.GetInt("SecSubMission") == 0)
 				{
 					PlayerPrefs.SetInt("SecSubMission",1);
 					
@@ -853,7 +853,7 @@ public class MissionManageMent : MonoBehaviour {
 				}				
 				if(PlayerPrefs.GetInt("SecSubMission") == 0)
 				{
-					remainingCoin = coinM - scoreManagerScriptReff.coins;
+					remainingCoin = coinTarget - scoreManagerScriptReff.coins;
 					
 					if(remainingCoin > 0)
 					{
@@ -881,7 +881,7 @@ public class MissionManageMent : MonoBehaviour {
 					StartCoroutine(TweenDownSubMissionFirstHUD("Spend 3000 Candies","TokenNotificationCompleted"));
 				}
 				
-				if(scoreManagerScriptReff.coins >= coinM && PlayerPrefs.GetInt("SecSubMission") == 0)
+				if(scoreManagerScriptReff.coins >= coinTarget && PlayerPrefs.GetInt("SecSubMission") == 0)
 				{
 					PlayerPrefs.SetInt("SecSubMission",1);
 					

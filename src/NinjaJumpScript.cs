@@ -35,7 +35,7 @@ public class NinjaJumpScript : MonoBehaviour
 	public GameObject textmest;
 	public UILabel DailyTextLable;
 	ManageDailyMissions manageDailyMissionsScriptReff;
-	private int index = 0;
+	private int dailyIndex = 0;
 	GameObject MyPlyerMesh;
 	bool activeRocket;
 	bool activeShild;
@@ -43,7 +43,7 @@ public class NinjaJumpScript : MonoBehaviour
 	bool hitWithObstacle;
 	Vector3 dailyChalangeResetPos ;
     public GameObject[] myPlayerAnimModalGO;
-	bool check = true;
+	bool onWall = true;
 	public float speedSideWays = 0.15f;
 	public bool hitWithObstacleIgnore;
 	public Transform[] playerPosition;
@@ -67,7 +67,7 @@ public class NinjaJumpScript : MonoBehaviour
 	Vector3 tempJumboGrabSprite;
 	float playerOldSpeed;
     public GameObject SpiderHitPuff;
-	bool done = true;
+	bool followPending = true;
 	int spiderKillCount;
 	int jumpCount;
 	int killAntCount;
@@ -137,7 +137,7 @@ public class NinjaJumpScript : MonoBehaviour
 		dailyChalangeResetPos = new Vector3 (0, YposOfDailyMission,-64);
 		tempRocketScale = new Vector3 (1.4f, 1.4f, 1.4f);
 		Physics.IgnoreLayerCollision (8, 9, false);
-		index = PlayerPrefs.GetInt ("DailyIndexVal");
+		dailyIndex = PlayerPrefs.GetInt ("DailyIndexVal");
 		MyPlyerMesh = GameObject.FindGameObjectWithTag("PlayerMesh");
 		gameOverBool = false;
 		cameraScript = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<CameraScript>();
@@ -168,7 +168,7 @@ public class NinjaJumpScript : MonoBehaviour
 		}
 		else
 		{
-			DailyTextLable.text = manageDailyMissionsScriptReff.checkArray[index].ToString();
+			DailyTextLable.text = manageDailyMissionsScriptReff.checkArray[dailyIndex].ToString();
 			DailyTextLable.transform.parent.position = dailyChalangeResetPos;
 
 		}
@@ -198,11 +198,11 @@ public class NinjaJumpScript : MonoBehaviour
 		if (ParentPlayer.transform.position.y - 20 > YposOfDailyMission && PlayerPrefs.GetInt ("DailyChallangeComplete") == 0) {
 				ResetPositionOfDailyMissionText ();
 		}
-		if(transform.position.y >= playerFollowPoint.position.y && done)
+		if(transform.position.y >= playerFollowPoint.position.y && followPending)
 		{
 			cameraScript.FollowPlayer = true;
 			playerFocusPoint.transform.parent = transform;
-			done = false;
+			followPending = false;
 		}
 		
 		if(mainScript.gameState == GameState.GameRunning && !activeRocket)
@@ -247,8 +247,8 @@ public class NinjaJumpScript : MonoBehaviour
 	void DelayInGameOverHud()
 	{
 		scoreManagerScriptReff.SetPlayerScore(scoreManagerScriptReff.ScoreOrignal);
-		int currentScore = (scoreManagerScriptReff.coins + scoreManagerScriptReff.GetCoins());
-		scoreManagerScriptReff.SetCoins(currentScore);
+		int totalCoins = (scoreManagerScriptReff.coins + scoreManagerScriptReff.GetCoins());
+		scoreManagerScriptReff.SetCoins(totalCoins);
 		if(PlayerPrefs.GetInt("SCORE") <=(int) scoreManagerScriptReff.ScoreOrignal)
 			PlayerPrefs.SetInt("SCORE",(int) scoreManagerScriptReff.ScoreOrignal);
 		ClickManagerRef.ActiveGameOverHUD((int)scoreManagerScriptReff.ScoreOrignal,scoreManagerScriptReff.coins);
@@ -256,7 +256,7 @@ public class NinjaJumpScript : MonoBehaviour
 	
 	void  MoveSideways()
 	{
-		if(Input.GetMouseButtonDown(0) && check==true)
+		if(Input.GetMouseButtonDown(0) && onWall==true)
 		{
 			if (Input.mousePosition.y >Screen.height - (Screen.height / 1.12f))
 			{
@@ -306,8 +306,8 @@ public class NinjaJumpScript : MonoBehaviour
 			{
 			case "DTextCol":
 				if (PlayerPrefs.GetInt ("DailyIndexVal") != PlayerPrefs.GetString ("ChalangeString").Length) {
-						index++;
-						PlayerPrefs.SetInt ("DailyIndexVal", index);
+						dailyIndex++;
+						PlayerPrefs.SetInt ("DailyIndexVal", dailyIndex);
 				}
 					ClickManagerRef.MangeDailyMissionToken();
 					if(PlayerPrefs.GetInt ("DailyIndexVal") < manageDailyMissionsScriptReff.checkArray.Length) {
@@ -587,7 +587,7 @@ public class NinjaJumpScript : MonoBehaviour
 				break;
 			case "Lukkacollider":
 				
-				if(check==true)
+				if(onWall==true)
 				{
 					CheckSavekeyForGameOver();
 				}
@@ -723,7 +723,7 @@ public class NinjaJumpScript : MonoBehaviour
 	{
 		if(mainScript.gameState == GameState.GameRunning)
 		{
-			check = false;
+			onWall = false;
 		}
 	}
 	
@@ -733,7 +733,7 @@ public class NinjaJumpScript : MonoBehaviour
 		{
 			if(_collider.gameObject.tag == "wall1" || _collider.gameObject.tag == "wall2")
 			{
-				check = true;
+				onWall = true;
 			}
 		}
 	}
@@ -801,11 +801,11 @@ public class NinjaJumpScript : MonoBehaviour
 	}
 	
 	
-	internal void DisplayScorePopup(string score,Vector3 go)
+	internal void DisplayScorePopup(string score,Vector3 position)
 	{
 			scoreManagerScriptReff.InceaseCoins (50);
 
-		GameObject SMText = (GameObject)Instantiate(textmest, go, Quaternion.identity);
+		GameObject SMText = (GameObject)Instantiate(textmest, position, Quaternion.identity);
 		SMText.GetComponent<ScorePopupItem>().BringItForward(score);
 		Invoke("ResetNumberOfItemPopped",0.5f);
 	}

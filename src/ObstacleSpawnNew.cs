@@ -308,7 +308,7 @@ public class ObstacleSpawnNew : MonoBehaviour {
 				break;
 		}
 	}
-	public int TutorailCounter
+	public int TutorailHudCounter
 	{
 		get{return CounterTutorailHud;}
 		set{CounterTutorailHud = value;
