@@ -34,7 +34,7 @@ public class CameraScript : MonoBehaviour
 		{
 			// Only the height changes: it stays 7 units above the root's PowerBoosterParent child,
 			// keeping x and z.
-			myTransform.position = new Vector3(myTransform.position.x,((Transform)_player.transform.root.transform.FindChild("PowerBoosterParent")).transform.position.y+7,myTransform.position.z);
+			myTransform.position = new Vector3(myTransform.position.x,_player.transform.root.FindChild("PowerBoosterParent").position.y+7,myTransform.position.z);
 			
 		}
         

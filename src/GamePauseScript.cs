@@ -58,13 +58,13 @@ public class GamePauseScript : MonoBehaviour
         else
             if (startTimer)
                 startTimer = false;
-        DateTime();
+        ShowNextChallengeTime();
 
         if (Input.GetKeyDown(KeyCode.Escape))
             Application.LoadLevel("JumpingKid");
     }
 
-    void DateTime()
+    void ShowNextChallengeTime()
     {
         ChallengeTime = System.DateTime.Today.AddDays(1)
                                 .Subtract(System.DateTime.Now);
@@ -90,7 +90,7 @@ public class GamePauseScript : MonoBehaviour
             StartSound();
         }
 
-        MissionNoLabel.text = "- " + (System.Convert.ToInt32(PlayerPrefs.GetInt("MissionJum") + 1));
+        MissionNoLabel.text = "- " + (PlayerPrefs.GetInt("MissionJum") + 1);
 
         if (PlayerPrefs.GetInt("FirstSubMission") == 1)
         {
@@ -130,8 +130,7 @@ public class GamePauseScript : MonoBehaviour
             {
                 string first = "[f3da0e]" + PlayerPrefs.GetString("ChalangeString").Remove(PlayerPrefs.GetInt("DailyIndexVal")) + "[-]";
                 string last = PlayerPrefs.GetString("ChalangeString").Substring(PlayerPrefs.GetInt("DailyIndexVal"));
-                string firstlast = first + last;
-                DailyChallengeMissionLabel.text = firstlast;
+                DailyChallengeMissionLabel.text = first + last;
             }
             else if (PlayerPrefs.GetInt("DailyIndexVal")
                      == PlayerPrefs.GetString("ChalangeString").Length)

@@ -57,7 +57,7 @@ public class ManageDailyMissions : MonoBehaviour {
 
     public IEnumerator DailyText(float delay)
     {
-        while (!false)
+        while (true)
         {
             if (PlayerPrefs.GetInt("DailyChallangeComplete") == 0)
             {
@@ -77,7 +77,7 @@ public class ManageDailyMissions : MonoBehaviour {
 
     IEnumerator DiamondPlaceAI(float dealyinDiamond)
     {
-        while (!false)
+        while (true)
         {
             yield return new WaitForSeconds(dealyinDiamond);
             if (mainScriptReff.DiamondActiveProb == 0 && mainScriptReff.DiamondProb == 0)
