@@ -1,4 +1,4 @@
-// The two scenes, built in code from what the scripts look up (shared/SCENE.md). Scenes are engine
+// The two scenes, built in code from what the scripts look up. Scenes are engine
 // data, so no scene file is written; missing art is a blank placeholder (a blank texture, an empty
 // audio clip). Sizes: the camera sees 20 units up and down, 12 across; the walls' inner faces stand at
 // x -3.5 and 3.5, the kid climbs at x -3 or 3 at 8 units a second.

@@ -21,7 +21,7 @@ public static class GameConstants {
 	public const string IAP_REMOVE_AD = "no_adverts";
 
     /// <summary>
-    /// These names match the literal keys the profile setters below write.
+    /// The keys the profile setters below write.
     /// </summary>
     public static class PlayerPrefsKeys{
         public const string PLAYER_ID = "PLAYER_ID";
@@ -72,7 +72,7 @@ public static class GameConstants {
         set
         {
             picture = value;
-            PlayerPrefs.SetString("PICTURE", value);
+            PlayerPrefs.SetString(PlayerPrefsKeys.PICTURE, value);
             PlayerPrefs.Save();
         }
     }
@@ -81,7 +81,7 @@ public static class GameConstants {
     {
         get { return GameConstants.email; }
         set { email = value;
-                PlayerPrefs.SetString("EMAIL", value);
+                PlayerPrefs.SetString(PlayerPrefsKeys.EMAIL, value);
                 PlayerPrefs.Save();
             }
     }
@@ -92,7 +92,7 @@ public static class GameConstants {
         // A null value sets the field, then throws at value.ToString() before anything is written
         // to PlayerPrefs.
         set { fb_id = value;
-                PlayerPrefs.SetString("FB_ID", value.ToString());
+                PlayerPrefs.SetString(PlayerPrefsKeys.FB_ID, value.ToString());
                 PlayerPrefs.Save();
             }
     }
@@ -100,7 +100,7 @@ public static class GameConstants {
     {
         get { return GameConstants.name; }
         // As with Fb_id, a null value updates the field and then throws before the save.
-        set { name = value; PlayerPrefs.SetString("NAME",value.ToString());PlayerPrefs.Save(); }
+        set { name = value; PlayerPrefs.SetString(PlayerPrefsKeys.NAME,value.ToString());PlayerPrefs.Save(); }
     }
 
     /// <summary>
