@@ -30,8 +30,7 @@ public class CoinMagnetScript : MonoBehaviour
 		player = GameObject.FindWithTag("KidPlayer");
 		coinsSpawnScriptReff = GameObject.Find("GameManager").GetComponent<CoinsSpawnScript>();
 		// Integer Random.Range excludes 10, so textures 0 to 9 are used.
-		int a = UnityEngine.Random.Range(0,10);
-		gameObject.renderer.material.mainTexture = coinsSpawnScriptReff.coinTexture[a];
+		gameObject.renderer.material.mainTexture = coinsSpawnScriptReff.coinTexture[UnityEngine.Random.Range(0,10)];
 	}
 	
 	// Update is called once per frame

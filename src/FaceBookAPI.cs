@@ -193,10 +193,9 @@ public class FaceBookAPI : MonoBehaviour
             return;
         }
 
-        object dict = Json.Deserialize(result.Text);
         // MiniJSON turns a JSON object into Dictionary<string, object>, which is why nested fields
         // are cast the same way.
-        Dictionary<string, object> mdict = dict as Dictionary<string, object>;
+        Dictionary<string, object> mdict = Json.Deserialize(result.Text) as Dictionary<string, object>;
         foreach (var key in mdict.Keys)
         {
 
