@@ -9,8 +9,6 @@ namespace Tests
 {
     public class EconomyTests
     {
-        static NinjaJumpScript Ninja { get { return Session.Get<NinjaJumpScript>("MyPlayer/Kid"); } }
-
         static Session Run(Action prepare = null)
         {
             var game = new Session(true, () => { PlayerPrefs.SetInt("TutorailCompleted", 1); if (prepare != null) prepare(); });

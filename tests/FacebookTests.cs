@@ -60,7 +60,7 @@ namespace Tests
         {
             var game = new Session(true, () => PlayerPrefs.SetInt("TutorailCompleted", 1));
             game.Run("click Panel PlayButtonClickOnMainMenu", "wait 1");
-            Session.Get<NinjaJumpScript>("MyPlayer/Kid").PlayPlayerDeathAnim();
+            Ninja.PlayPlayerDeathAnim();
             game.Run("wait 2.2");
             Assert.True(Shown("GameOver/LogInHUD"));
             game.Run("click GameOver OnFBLoginClicked", "frames 6");
@@ -110,7 +110,7 @@ namespace Tests
             Environment.SetEnvironmentVariable("FACEBOOK_GRAPH_FILE", null);
             var game = new Session(true, () => { PlayerPrefs.SetInt("TutorailCompleted", 1); PlayerPrefs.SetInt("IsFBLoggedIn", 1); });
             game.Run("click Panel PlayButtonClickOnMainMenu", "wait 1", online ? "network on" : "network off");
-            Session.Get<NinjaJumpScript>("MyPlayer/Kid").PlayPlayerDeathAnim();
+            Ninja.PlayPlayerDeathAnim();
             game.Run("wait 2.2");
             Assert.True(Shown("GameOver/LogInHUD"));
             Assert.Equal(alerts, game.Lines.Count(l => l.StartsWith("alert: No Internet Connection")));
@@ -158,7 +158,7 @@ namespace Tests
         {
             var game = new Session(true, () => { PlayerPrefs.SetInt("TutorailCompleted", 1); PlayerPrefs.SetInt("SCORE", 1234); });
             game.Run("click Panel PlayButtonClickOnMainMenu", "wait 1");
-            Session.Get<NinjaJumpScript>("MyPlayer/Kid").PlayPlayerDeathAnim();
+            Ninja.PlayPlayerDeathAnim();
             game.Run("wait 2.2", "click GameOver DisplayFacebookScoreHUD", "click AreYouSure OnOkButton");
             Assert.Contains(game.Lines, l => l.StartsWith("alert: Login to fb"));
             Assert.Empty(FB.Feed);

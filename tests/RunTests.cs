@@ -12,7 +12,6 @@ namespace Tests
     {
         static GameObject Kid { get { return Session.Find("MyPlayer/Kid"); } }
         static ScoreManagerScript Score { get { return Session.Get<ScoreManagerScript>("GameManager"); } }
-        static NinjaJumpScript Ninja { get { return Kid.GetComponent<NinjaJumpScript>(); } }
 
         /// <summary>A run after the tutorial, the kid on the left wall.</summary>
         static Session Play(Action prepare = null)

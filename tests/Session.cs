@@ -56,6 +56,7 @@ namespace Tests
         /// <summary>Whether the panel at this path under the interface's panel is shown.</summary>
         public static bool Shown(string path) { return Find(Ui + path).activeInHierarchy; }
         public static MainScript Main { get { return Get<MainScript>("GameManager"); } }
+        public static NinjaJumpScript Ninja { get { return Get<NinjaJumpScript>("MyPlayer/Kid"); } }
 
         public static string Text(string path) { return Find(path).GetComponent<UILabel>().text; }
         public static T Get<T>(string path) where T : Component { return Find(path).GetComponent<T>(); }
