@@ -106,16 +106,6 @@ namespace Tests
             Assert.True(Shown("MainMenu"));
         }
 
-        [Fact]
-        public void ASkipWithTooFewCandiesOpensTheNotEnoughPanel()
-        {
-            var game = Shop(1999).Run("click Shop SkippedMission_FirstOnClick");
-            Assert.Equal(0, PlayerPrefs.GetInt("FirstSubMission"));
-            Assert.Equal(1999, PlayerPrefs.GetInt("TotalGameCoins"));
-            Assert.True(Shown("NotEnoughCandies"));
-            Assert.False(Shown("Shop"));
-        }
-
         [Theory]
         [InlineData("DeductCoinsForBoost", "Boost", "Boost")]
         [InlineData("DeductCoinsForCoindoubler", "CoinDoubler", "CoinDoubler")]
@@ -151,12 +141,14 @@ namespace Tests
             Assert.Equal(left, PlayerPrefs.GetInt("TotalGameCoins"));
         }
 
-        [Fact]
-        public void AnUpgradeWithTooFewCandiesOpensTheNotEnoughPanel()
+        [Theory]
+        [InlineData("SkippedMission_FirstOnClick", 1999, "FirstSubMission")]
+        [InlineData("DeductCoinsForMagnet", 400, "MAGNET")]
+        public void ASkipOrUpgradeWithTooFewCandiesOpensTheNotEnoughPanel(string buy, int candies, string key)
         {
-            var game = Shop(400).Run("click Shop DeductCoinsForMagnet");
-            Assert.Equal(0, PlayerPrefs.GetInt("MAGNET"));
-            Assert.Equal(400, PlayerPrefs.GetInt("TotalGameCoins"));
+            Shop(candies).Run("click Shop " + buy);
+            Assert.Equal(0, PlayerPrefs.GetInt(key));
+            Assert.Equal(candies, PlayerPrefs.GetInt("TotalGameCoins"));
             Assert.True(Shown("NotEnoughCandies"));
             Assert.False(Shown("Shop"));
         }
